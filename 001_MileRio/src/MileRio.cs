@@ -121,6 +121,7 @@ namespace MileRio
                     {
                         strReply = "ElrorenPort 0";
                         sw.WriteLine(strReply);
+                        sw.Flush();
                         continue;
                     }
                     int nCmdId = int.Parse(strArgs[1]);
