@@ -3,7 +3,6 @@ using Antlr.Runtime;
 
 using System.Collections;
 using Antlr.Runtime.Tree;
-using ANTLR.Yaccai;
 
 
 namespace Yaccai

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Antlr.Runtime;
 using IList 		= System.Collections.IList;
 using ArrayList 	= System.Collections.ArrayList;
-using Stack 		= Antlr.Runtime.Collections.StackList;
 
 using IDictionary	= System.Collections.IDictionary;
 using Hashtable 	= System.Collections.Hashtable;
@@ -66,7 +65,7 @@ internal partial class YaccaiParser : Parser {
 
             	}
             	break;
-            case REAL_LITERAL:
+            case DOUBLE_LITERAL:
             	{
             	int LA62_2 = input.LA(2);
             	
@@ -197,7 +196,7 @@ internal partial class YaccaiParser : Parser {
                     				}
                     				
                     			}
-                    			else if ( (LA61_0 == REAL_LITERAL) )
+                    			else if ( (LA61_0 == DOUBLE_LITERAL) )
                     			{
                     				int LA61_2 = input.LA(2);
                     				
@@ -612,7 +611,7 @@ internal partial class YaccaiParser : Parser {
             	case TOK_BITWISE_NOT:
             	case TOK_SEMICOLON:
             	case INT_LITERAL:
-            	case REAL_LITERAL:
+            	case DOUBLE_LITERAL:
             	case STRING_LITERAL:
             	case CHAR_LITERAL:
             		{
@@ -634,7 +633,7 @@ internal partial class YaccaiParser : Parser {
             		alt63 = 4;
             		}
             		break;
-            	case TOK_KW_REPEAT:
+            	case TOK_KW_DO:
             		{
             		alt63 = 5;
             		}
@@ -675,17 +674,17 @@ internal partial class YaccaiParser : Parser {
             		alt63 = 12;
             		}
             		break;
-            	case TOK_KW_PLAN_PAR:
+            	case TOK_KW_PAR:
             		{
             		alt63 = 13;
             		}
             		break;
-            	case TOK_KW_PLAN_AND:
+            	case TOK_KW_AND:
             		{
             		alt63 = 14;
             		}
             		break;
-            	case TOK_KW_PLAN_OR:
+            	case TOK_KW_OR:
             		{
             		alt63 = 15;
             		}

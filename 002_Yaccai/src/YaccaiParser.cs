@@ -6,7 +6,7 @@ namespace Yaccai
   {
     /// <summary>
     /// Each constant is a token type, and its value must equal the index of the same name in
-    /// tokenNames. For example, TOK_KW_NEW = 4 matches tokenNames[4] and LINE_COMMENT = 98 matches
+    /// tokenNames. For example, TOK_KW_NEW = 4 matches tokenNames[4] and QUESTION = 99 matches
     /// the last entry. Changing a value without moving the name, or the reverse, makes error
     /// messages name the wrong token.
     /// </summary>
@@ -52,6 +52,7 @@ namespace Yaccai
     public const int INT_LITERAL = 88;
     public const int RBRACE = 9;
     public const int LINE_COMMENT = 98;
+    public const int QUESTION = 99;
     public const int TOK_KW_OR = 74;
     public const int TOK_KW_ON = 21;
     public const int TOK_BITWISE_XOR_EQ = 57;
@@ -124,7 +125,7 @@ namespace Yaccai
     public const int TOK_KW_AND = 75;
     /// <summary>
     /// Entries 0 to 3 are the runtime's reserved slots for invalid, end-of-rule, down and up.
-    /// Grammar tokens start at index 4, and the array holds 99 names, indices 0 to 98, one for each
+    /// Grammar tokens start at index 4, and the array holds 100 names, indices 0 to 99, one for each
     /// constant above except EOF.
     /// </summary>
     public static readonly string[] tokenNames = new string[]
@@ -227,7 +228,8 @@ namespace Yaccai
       "EscapeSequence",
       "WS",
       "COMMENT",
-      "LINE_COMMENT"
+      "LINE_COMMENT",
+      "'?'"
     };
     /// <summary>
     /// Holds a file name for this parser instance. Nothing in this part of the class reads or

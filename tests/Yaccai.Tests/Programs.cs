@@ -53,6 +53,41 @@ namespace Yaccai.Tests
             p.WaitForExit(5000);
         }
 
+        /// <summary>
+        /// Writes the script (and any other files) to a new folder and runs the built yaccai on it
+        /// there; a run that outlasts the timeout is stopped and fails the test.
+        /// </summary>
+        public static Run Yaccai(string script, string args = "", string options = "", string path = null,
+            int timeoutSeconds = 60, params (string name, string text)[] files)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "yaccai-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "main.yac"), script);
+            foreach (var f in files) File.WriteAllText(Path.Combine(dir, f.name), f.text);
+            var p = Start(Output("002_Yaccai", "yaccai.dll"), options + " main.yac " + args, dir, path);
+            try
+            {
+                var err = p.StandardError.ReadToEndAsync();
+                var output = p.StandardOutput.ReadToEndAsync();
+                if (!p.WaitForExit(timeoutSeconds * 1000))
+                    throw new TimeoutException("yaccai did not end; it printed: " + (output.IsCompleted ? output.Result : ""));
+                p.WaitForExit();
+                return new Run { Out = output.Result, Err = err.Result, ExitCode = p.ExitCode };
+            }
+            finally
+            {
+                Stop(p);
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
+        }
+
+        /// <summary>The n-th ```yac block of the README.</summary>
+        public static string ReadmeExample(int n)
+        {
+            var parts = File.ReadAllText(Path.Combine(Root, "README.md")).Split("```");
+            return parts.Where((p, i) => i % 2 == 1 && p.StartsWith("yac\n")).ElementAt(n).Substring(4);
+        }
+
         /// <summary>Starts MileRio on a free loopback port and waits until it accepts.</summary>
         public static Process StartMileRio(out int port)
         {
@@ -67,6 +102,14 @@ namespace Yaccai.Tests
             Stop(p);
             throw new Exception("MileRio did not start");
         }
+    }
+
+    /// <summary>What a finished yaccai run printed and its exit code.</summary>
+    sealed class Run
+    {
+        public string Out;
+        public string Err;
+        public int ExitCode;
     }
 
     /// <summary>A line connection to a TCP server.</summary>
