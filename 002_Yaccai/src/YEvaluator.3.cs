@@ -351,7 +351,7 @@ namespace Yaccai
       m_stkContinueLevel.Push(0);
       YEnv planEnv = new YEnv(env.GetTopParent());
       
-      YaccaiVal thisVal = env.Lookup("2this");
+      YaccaiVal thisVal = iPlan.m_this != null ? iPlan.m_this : env.Lookup("2this");
 
       if (thisVal.m_type != YaccaiType.NOT_FOUND)
       {
@@ -515,7 +515,7 @@ namespace Yaccai
           }
           lock (arrFacts)
           {
-            arrFacts.Add(v);
+            arrFacts.Add(new YaccaiVal(v.m_type, v.m_contents));
           }
         }
         return new YaccaiVal(YaccaiType.VOID, null);
@@ -603,6 +603,8 @@ namespace Yaccai
                 if (!filterRes.IsFalseVal())
                   arrFilteredObj.Add(tempObj);
               }
+              else
+                arrFilteredObj.Add(tempObj);
             }
           }
         }
@@ -679,7 +681,7 @@ namespace Yaccai
           foreach (YaccaiVal v in arrFound)
           {
             YObject vObj = (YObject)v.m_contents;
-            foreach (string f in hFieldValue.Keys)
+            foreach (string f in exprBelief.m_projection.m_memberNameList)
             {
               hFieldValue[f] = vObj.MemberLookup(f, env);
             }
@@ -764,7 +766,7 @@ namespace Yaccai
           );
         }
       }
-      YEnv objEnv = new YEnv(env.GetParent());
+      YEnv objEnv = new YEnv(env.GetTopParent());
       Hashtable hval = new Hashtable();
       hval.Clear();
 
@@ -905,7 +907,7 @@ namespace Yaccai
           retVal = CreateYObject(cls, valArr, env, e.Pos);
           if (exprNew.m_bodyLst != null)
           {
-            YEnv newEnv = new YEnv(env.GetParent());
+            YEnv newEnv = new YEnv(env);
             newEnv.Bind("2this", retVal);
             EvalExprYLinkedList(exprNew.m_bodyLst, newEnv);
           }
@@ -941,8 +943,12 @@ namespace Yaccai
         YaccaiVal vRet = env.LookupClass(strSignature);
         if(vRet.m_type==YaccaiType.NOT_FOUND)
         {
+          Hashtable hMemberAccType = new Hashtable();
+          if (exprNew.m_memberList != null)
+            foreach (string s in exprNew.m_memberList)
+              hMemberAccType[s] = YaccaiAccessType.Public;
           cls = new YClass(strSignature, arrInherit, new LinkedList<Stmt>(), new Hashtable(), new Hashtable(),
-            new Hashtable(), YaccaiAccessType.Private);
+            hMemberAccType, YaccaiAccessType.Private);
           env.GetTopParent().Bind(strSignature, new YaccaiVal(YaccaiType.CLASS, cls));
         }
         else
@@ -1568,7 +1574,7 @@ namespace Yaccai
         case (YaccaiType.OBJECT):
           arrArgs.Add(tmpVal2);
           YaccaiVal r1 = InvokeYaccaiMethod(tmpVal1, "operatorGt", arrArgs, env, p);
-          YaccaiVal r2 = InvokeYaccaiMethod(tmpVal1, "operatorEq", arrArgs, env, p);
+          YaccaiVal r2 = InvokeYaccaiMethod(tmpVal1, "operatorEqEq", arrArgs, env, p);
           if (r1.IsFalseVal() && r2.IsFalseVal())
             nGt = 0;
           else
@@ -1724,7 +1730,7 @@ namespace Yaccai
         case (YaccaiType.OBJECT):
           arrArgs.Add(tmpVal2);
           YaccaiVal r1 = InvokeYaccaiMethod(tmpVal1, "operatorLt", arrArgs, env, p);
-          YaccaiVal r2 = InvokeYaccaiMethod(tmpVal1, "operatorEq", arrArgs, env, p);
+          YaccaiVal r2 = InvokeYaccaiMethod(tmpVal1, "operatorEqEq", arrArgs, env, p);
           if (r1.IsFalseVal() && r2.IsFalseVal())
             nGt = 0;
           else
@@ -2293,7 +2299,7 @@ namespace Yaccai
       YaccaiVal valClass = new YaccaiVal(YaccaiType.CLASS, cls);
       foreach(YaccaiVal v in cls.m_funcTable.Values)
       {
-        if (v.m_type == YaccaiType.IFUNC)
+        if (v.m_type == YaccaiType.IFUNC && ((IntrinsicFunc)v.m_contents).m_bStatic)
         {
           IntrinsicFunc iFunc = (IntrinsicFunc)v.m_contents;
           iFunc.m_this = valClass;
@@ -2546,10 +2552,10 @@ namespace Yaccai
       if (stmList == null) return;
 
       YEnv globalEnv = new YEnv();
+      RegisterNativeObjects(globalEnv);
       EvalFileInput(stmList, globalEnv);
       EvalFileInput(ParseFileInput("Array.yac"), globalEnv);
       EvalFileInput(ParseFileInput("ColOps.yac"), globalEnv);
-      RegisterNativeObjects(globalEnv);
       if (m_mainFunc == null)
       {
         Console.WriteLine("Error: Main function not found");
@@ -2656,10 +2662,10 @@ namespace Yaccai
     }
     private void EvalStmtInclude(Stmt st, YEnv env)
     {
-      string strFileName = (string)st.Contents;
+      string strFileName = (string)((Expr)st.Contents).Contents;
 
-      strFileName.Remove(0, 1);
-      strFileName.Remove(strFileName.Length - 1, 1);
+      strFileName = strFileName.Remove(0, 1);
+      strFileName = strFileName.Remove(strFileName.Length - 1, 1);
       
       LinkedList<Stmt> stmList = ParseFileInput(strFileName);
       EvalFileInput(stmList, env);
@@ -2856,7 +2862,7 @@ namespace Yaccai
         stmtListExecute.Add(s);
       }
       YaccaiVal valResult = EvalStmtList(stmtListExecute, env);
-      if (valResult.m_type == YaccaiType.RETURN)
+      if (valResult.m_type == YaccaiType.RETURN || valResult.m_type == YaccaiType.CONTINUE)
         return valResult;
       else if (valResult.m_type == YaccaiType.BREAK)
       {
@@ -3054,6 +3060,7 @@ namespace Yaccai
           }else
           {
             strPattern += ".";
+            strRegexTemp = "";
           }
           string strPrefix = "";
           if (nRegexNum > 0) strPrefix = "";
@@ -3254,6 +3261,7 @@ namespace Yaccai
         case (StmtKind.Match):
           valResult = EvalStmtMatch(st, env);
           break;
+        case (StmtKind.Nop):
         case (StmtKind.LabelDeclaration):
           valResult = new YaccaiVal(YaccaiType.VOID, null);
           //Do nothing, its for switch decl 
@@ -3367,10 +3375,10 @@ namespace Yaccai
 
       YEnv globalEnv = new YEnv();
 
+      RegisterNativeObjects(globalEnv);
       EvalFileInput(stmList, globalEnv);
       EvalFileInput(ParseFileInput("Array.yac"), globalEnv);
       EvalFileInput(ParseFileInput("ColOps.yac"), globalEnv);
-      RegisterNativeObjects(globalEnv);
 
       System.Collections.ArrayList arrParent = new ArrayList();
       arrParent.Add(NativeObjects.YObject());

@@ -59,9 +59,10 @@ namespace Yaccai
 		public static YaccaiVal ArrayArray_1(YObject thisVal, int n)
 		{
 			YObject arrayObj = (YObject)thisVal;
-			// The capacity n reserves space only; Count stays 0, so Length n disagrees with the
-			// list until elements are added, and subscripting fails until then.
+			// The array starts with n null elements.
 			ArrayList arrList = new ArrayList(n);
+			for (int i = 0; i < n; i++)
+				arrList.Add(new YaccaiVal(YaccaiType.NULL, null));
 			
 			arrayObj.m_instanceVars.Add("2contents", arrList); 
 			arrayObj.m_instanceVars.Add("Length", new YaccaiVal(YaccaiType.INT, n));

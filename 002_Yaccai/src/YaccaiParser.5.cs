@@ -691,7 +691,7 @@ internal partial class YaccaiParser : Parser {
             		break;
             	case 25:
             		{
-            		alt63 = 17;
+            		alt63 = 16;
             		}
             		break;
             		

@@ -720,6 +720,8 @@ namespace Yaccai
                         YaccaiAccessType.Public));
             funcTab.Add("Sleep", new YaccaiVal(YaccaiType.IDELEGATE, new YaccaiDelegate(m_yEvaluator.NtSleep),
                         YaccaiAccessType.Public));
+            funcTab.Add("PrintStackTrace", new YaccaiVal(YaccaiType.IDELEGATE, new YaccaiDelegate(m_yEvaluator.NtPrintStackTrace),
+                        YaccaiAccessType.Public));
             funcTab.Add("EvalExpr", new YaccaiVal(YaccaiType.IDELEGATE, new YaccaiDelegate(m_yEvaluator.NtEvalExpr),
                         YaccaiAccessType.Public));
             YClass yclass = new YClass("Environment",

@@ -41,8 +41,7 @@ namespace Yaccai.Tests
                 UseShellExecute = false,
                 WorkingDirectory = workDir ?? Root,
             };
-            psi.ArgumentList.Add(dll);
-            foreach (var a in args.Split(' ', StringSplitOptions.RemoveEmptyEntries)) psi.ArgumentList.Add(a);
+            psi.Arguments = "\"" + dll + "\" " + args;
             if (path != null) psi.Environment["PATH"] = path + ":" + psi.Environment["PATH"];
             return Process.Start(psi);
         }
