@@ -1032,6 +1032,14 @@ namespace Yaccai
           return EvalOperatorLtEq(EvalOperatorArgumentList(expOp, env), env, e.Pos);
         case (OperatorType.UMINUS):
           return EvalOperatorUminus(EvalOperatorArgumentList(expOp, env), env, e.Pos);
+        case (OperatorType.UPLUS):
+        case (OperatorType.BITWISE_NOT):
+        case (OperatorType.GT_GT):
+        case (OperatorType.LT_LT):
+        case (OperatorType.BITWISE_AND):
+        case (OperatorType.BITWISE_XOR):
+        case (OperatorType.BITWISE_OR):
+          return EvalOperatorInt(expOp.m_type, EvalOperatorArgumentList(expOp, env), e.Pos);
 
         case (OperatorType.AND):
           return EvalOperatorAnd(expOp.m_args, env, e.Pos);
@@ -1281,6 +1289,12 @@ namespace Yaccai
         else
         {
           valLeft = EvalExpr(((ExprSubscript)eLeftObj.Contents).m_base, env);
+          if (ea.m_opList[nIndx] != OperatorType.EQ)
+          {
+            valArr = new ArrayList();
+            valArr.Add(EvalExpr(((ExprSubscript)eLeftObj.Contents).m_index, env));
+            valLeft = InvokeYaccaiMethod(valLeft, "operatorSubscriptLvalue", valArr, env, eLeftObj.Pos);
+          }
         }
         if (eLeftObj.Type == ExprType.Subscript || eLeftObj.Type == ExprType.AttributeRef)
         {
@@ -1399,13 +1413,82 @@ namespace Yaccai
             valLeft.m_contents = valResult.m_contents;
             valLeft.m_type = valResult.m_type;
             break;
+          case (OperatorType.MUL_EQ):
+          case (OperatorType.DIV_EQ):
+          case (OperatorType.MOD_EQ):
+          case (OperatorType.LT_LT_EQ):
+          case (OperatorType.GT_GT_EQ):
+          case (OperatorType.BITWISE_OR_EQ):
           case (OperatorType.BITWISE_XOR_EQ):
+            if (valLeft.m_type == YaccaiType.NOT_FOUND)
+            {
+              RuntimeError(eLeftObj.Pos,
+                "Identifier " + (string)eLeftObj.Contents + " not found");
+            }
+            ArrayList arrArgs3 = new ArrayList();
+            arrArgs3.Add(valLeft);
+            arrArgs3.Add(valResult);
+            if (eOp == OperatorType.MUL_EQ)
+              valResult = EvalOperatorMul(arrArgs3, env, eLeftObj.Pos);
+            else if (eOp == OperatorType.DIV_EQ)
+              valResult = EvalOperatorDiv(arrArgs3, env, eLeftObj.Pos);
+            else if (eOp == OperatorType.MOD_EQ)
+              valResult = EvalOperatorMod(arrArgs3, env, eLeftObj.Pos);
+            else
+              valResult = EvalOperatorInt(eOp, arrArgs3, eLeftObj.Pos);
+            valLeft.m_contents = valResult.m_contents;
+            valLeft.m_type = valResult.m_type;
+            break;
           default:
             RuntimeError(eLeftObj.Pos, "Unknown operator type");
             break;
         }
       }
       return valResult;
+    }
+    /// <summary>
+    /// Unary + on INT or DOUBLE; ~, <<, >>, &, ^ and | (and their assignment forms) on INT.
+    /// </summary>
+    private YaccaiVal EvalOperatorInt(OperatorType op, ArrayList argVals, SrcPos p)
+    {
+      YaccaiVal valLeft = (YaccaiVal)argVals[0];
+      if (op == OperatorType.UPLUS && (valLeft.m_type == YaccaiType.INT || valLeft.m_type == YaccaiType.DOUBLE))
+        return new YaccaiVal(valLeft.m_type, valLeft.m_contents);
+      if (valLeft.m_type == YaccaiType.INT &&
+        (argVals.Count == 1 || ((YaccaiVal)argVals[1]).m_type == YaccaiType.INT))
+      {
+        int a = (int)valLeft.m_contents;
+        int b = argVals.Count == 1 ? 0 : (int)((YaccaiVal)argVals[1]).m_contents;
+        switch (op)
+        {
+          case (OperatorType.BITWISE_NOT):
+            return new YaccaiVal(YaccaiType.INT, ~a);
+          case (OperatorType.GT_GT):
+          case (OperatorType.GT_GT_EQ):
+            return new YaccaiVal(YaccaiType.INT, a >> b);
+          case (OperatorType.LT_LT):
+          case (OperatorType.LT_LT_EQ):
+            return new YaccaiVal(YaccaiType.INT, a << b);
+          case (OperatorType.BITWISE_AND):
+            return new YaccaiVal(YaccaiType.INT, a & b);
+          case (OperatorType.BITWISE_XOR):
+          case (OperatorType.BITWISE_XOR_EQ):
+            return new YaccaiVal(YaccaiType.INT, a ^ b);
+          case (OperatorType.BITWISE_OR):
+          case (OperatorType.BITWISE_OR_EQ):
+            return new YaccaiVal(YaccaiType.INT, a | b);
+        }
+      }
+      string strOp = PrintUtil.OpType2Str(op).Trim();
+      if (op == OperatorType.UPLUS) strOp = "+";
+      else if (op == OperatorType.BITWISE_NOT) strOp = "~";
+      else if (op == OperatorType.GT_GT) strOp = ">>";
+      else if (op == OperatorType.LT_LT) strOp = "<<";
+      else if (op == OperatorType.BITWISE_AND) strOp = "&";
+      else if (op == OperatorType.BITWISE_XOR) strOp = "^";
+      else if (op == OperatorType.BITWISE_OR) strOp = "|";
+      RuntimeError(p, "Invalid argument for operator " + strOp);
+      return null;
     }
     private YaccaiVal EvalOperatorUminus(ArrayList argVals, YEnv env, SrcPos p)
     {

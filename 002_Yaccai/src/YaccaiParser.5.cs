@@ -29,8 +29,8 @@ internal partial class YaccaiParser : Parser {
         Expr eee_or = null;
         Expr eee1_or = null;
 
-        // Targets and operators are pushed with AddFirst, so both lists end up rightmost-first.
-        // For "a = b += c" this gives pr_list [b, a], operator_list [PLUS_EQ, EQ] and the value c.
+        // Targets and operators are pushed with AddLast, so both lists keep source order.
+        // For "a = b += c" this gives pr_list [a, b], operator_list [EQ, PLUS_EQ] and the value c.
         // The two lists always grow in step, one operator per target.
         LinkedList<Expr> pr_list = new LinkedList<Expr>();
         pr_list.Clear();
@@ -262,7 +262,7 @@ internal partial class YaccaiParser : Parser {
                     				    	// pass.
                     				    	if ( backtracking==0 ) 
                     				    	{
-                    				    	   pr_list.AddFirst( pr );
+                    				    	   pr_list.AddLast( pr );
                     				    	}
                     				    	// A primary taken as a target must be followed by
                     				    	// exactly one of the eleven assignment operators. Any
@@ -346,7 +346,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	   // The finished assignment node therefore carries the
                     				    	        	   // position of the rightmost operator, not the
                     				    	        	   // leftmost target.
-                    				    	        	   operator_list.AddFirst(OperatorType.EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.EQ);
                     				    	        	   		src_pos = MakeSrcPos(eq_tok);
                     				    	        	}
                     				    	        
@@ -358,7 +358,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_PLUS_EQ,FOLLOW_TOK_PLUS_EQ_in_assignment_expression2161); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.PLUS_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.PLUS_EQ);
                     				    	        	   		src_pos = MakeSrcPos(plus_eq_tok);
                     				    	        	}
                     				    	        
@@ -370,7 +370,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_MINUS_EQ,FOLLOW_TOK_MINUS_EQ_in_assignment_expression2171); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.MINUS_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.MINUS_EQ);
                     				    	        	   	    src_pos = MakeSrcPos(minus_eq_tok);
                     				    	        	}
                     				    	        
@@ -382,7 +382,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_MUL_EQ,FOLLOW_TOK_MUL_EQ_in_assignment_expression2181); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.MUL_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.MUL_EQ);
                     				    	        	   	    src_pos = MakeSrcPos(mul_eq_tok);
                     				    	        	}
                     				    	        
@@ -394,7 +394,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_DIV_EQ,FOLLOW_TOK_DIV_EQ_in_assignment_expression2191); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.DIV_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.DIV_EQ);
                     				    	        	   	    src_pos = MakeSrcPos(div_eq_tok);
                     				    	        	}
                     				    	        
@@ -406,7 +406,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_MOD_EQ,FOLLOW_TOK_MOD_EQ_in_assignment_expression2201); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.MOD_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.MOD_EQ);
                     				    	        	   	     src_pos = MakeSrcPos(mod_eq_tok);
                     				    	        	}
                     				    	        
@@ -418,7 +418,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_LT_LT_EQ,FOLLOW_TOK_LT_LT_EQ_in_assignment_expression2211); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.LT_LT_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.LT_LT_EQ);
                     				    	        	   	    src_pos = MakeSrcPos(lt_lt_eq_tok);
                     				    	        	}
                     				    	        
@@ -430,7 +430,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_GT_GT_EQ,FOLLOW_TOK_GT_GT_EQ_in_assignment_expression2221); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.GT_GT_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.GT_GT_EQ);
                     				    	        	   	    src_pos = MakeSrcPos(gt_gt_eq_tok);
                     				    	        	}
                     				    	        
@@ -442,7 +442,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_BITWISE_OR_EQ,FOLLOW_TOK_BITWISE_OR_EQ_in_assignment_expression2231); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.BITWISE_OR_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.BITWISE_OR_EQ);
                     				    	        	   	    src_pos = MakeSrcPos(or_eq_tok);
                     				    	        	}
                     				    	        
@@ -454,7 +454,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_BITWISE_AND_EQ,FOLLOW_TOK_BITWISE_AND_EQ_in_assignment_expression2241); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.BITWISE_AND_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.BITWISE_AND_EQ);
                     				    	        	   	  src_pos = MakeSrcPos(and_eq_tok);
                     				    	        	}
                     				    	        
@@ -466,7 +466,7 @@ internal partial class YaccaiParser : Parser {
                     				    	        	Match(input,TOK_BITWISE_XOR_EQ,FOLLOW_TOK_BITWISE_XOR_EQ_in_assignment_expression2251); if (failed) return value;
                     				    	        	if ( backtracking == 0 ) 
                     				    	        	{
-                    				    	        	   operator_list.AddFirst(OperatorType.BITWISE_XOR_EQ);
+                    				    	        	   operator_list.AddLast(OperatorType.BITWISE_XOR_EQ);
                     				    	        	   	   src_pos = MakeSrcPos(xor_eq_tok);
                     				    	        	}
                     				    	        

@@ -129,6 +129,39 @@ namespace Yaccai.Tests
         }
 
         [Fact]
+        public void OperatorsGiveWhatCSharpGives()
+        {
+            var output = Run("""
+                class A
+                {
+                  function Main(args)
+                  {
+                    x = 13; y = 3;
+                    Console.WriteLine((x + y) + " " + (x - y) + " " + (x * y) + " " + (x / y) + " " + (x % y));
+                    Console.WriteLine((x < y) + " " + (x > y) + " " + (x <= 13) + " " + (x >= 14) + " " + (x == 13) + " " + (x != 13));
+                    Console.WriteLine((x && 0) + " " + (x || 0) + " " + !x + " " + -x + " " + +x + " " + +2.5 + " " + ~x);
+                    Console.WriteLine((x << 2) + " " + (x >> 1) + " " + (x & 6) + " " + (x | 6) + " " + (x ^ 6));
+                    a = 5; a += 2; a -= 1; a *= 3; a /= 4; a %= 3; Console.WriteLine(a);
+                    a = 5; a <<= 2; a >>= 1; a &= 6; a |= 9; a ^= 5; Console.WriteLine(a);
+                    arr = new Array(2); arr[0] = 1; arr[1] = 2;
+                    arr[1] += 5; arr[0] <<= 3; arr[1] *= 2;
+                    Console.WriteLine(arr[0] + " " + arr[1]);
+                    b = 1; c = b += 2; Console.WriteLine(c + " " + b);
+                  }
+                }
+                """);
+            Assert.Equal("16 10 39 4 1\n0 1 1 0 1 0\n0 1 0 -13 13 2.5 -14\n52 6 4 15 11\n1\n14\n8 14\n3 3\n", output);
+        }
+
+        [Fact]
+        public void BitwiseOperatorOnAStringIsARuntimeError()
+        {
+            var r = Programs.Yaccai("class A { function Main(args) { s = \"ab\"; t = s & 1; } }");
+            Assert.Contains("Invalid argument for operator &", r.Out);
+            Assert.Equal(1, r.ExitCode);
+        }
+
+        [Fact]
         public void ArraysAndStrings()
         {
             var output = Run("""
