@@ -3344,6 +3344,19 @@ namespace Yaccai
         case (StmtKind.Match):
           valResult = EvalStmtMatch(st, env);
           break;
+        case (StmtKind.PlanPar):
+        case (StmtKind.PlanAnd):
+        case (StmtKind.PlanOr):
+          // and stops at the first false value, or at the first true one, par runs them all.
+          valResult = new YaccaiVal(YaccaiType.VOID, null);
+          foreach (Expr planExpr in (LinkedList<Expr>)st.Contents)
+          {
+            valResult = EvalExpr(planExpr, env);
+            if ((st.Kind == StmtKind.PlanAnd && valResult.IsFalseVal()) ||
+              (st.Kind == StmtKind.PlanOr && !valResult.IsFalseVal()))
+              break;
+          }
+          break;
         case (StmtKind.Nop):
         case (StmtKind.LabelDeclaration):
           valResult = new YaccaiVal(YaccaiType.VOID, null);

@@ -276,6 +276,27 @@ namespace Yaccai.Tests
         }
 
         [Fact]
+        public void PlanStatementsAndOrPar()
+        {
+            var output = Run("""
+                class W
+                {
+                  plan Walk(n) precond (n > 0) { Console.WriteLine("walk " + n); }
+                  plan Rest() { Console.WriteLine("rest"); }
+                  function Go()
+                  {
+                    and (this.Walk(0), this.Rest());
+                    and (this.Walk(1), this.Rest());
+                    or (this.Walk(0), this.Walk(2), this.Rest());
+                    par (this.Walk(0), this.Walk(3), this.Rest());
+                  }
+                }
+                class A { function Main(args) { w = new W(); w.Go(); } }
+                """);
+            Assert.Equal("walk 1\nrest\nwalk 2\nwalk 3\nrest\n", output);
+        }
+
+        [Fact]
         public void ExpressionTextEvalSleepStackTraceAndExit()
         {
             var r = Programs.Yaccai("""
