@@ -1136,11 +1136,12 @@ namespace Yaccai
         }
 
         /* join */
-        public ExprBelief(Expr expr1, Expr expr2, BeliefProjection p, Expr filter)
+        public ExprBelief(Expr expr1, Expr expr2, Expr on, BeliefProjection p, Expr filter)
         {
             m_type = BeliefExprType.Join;
             m_exprJoin1 = expr1;
             m_exprJoin2 = expr2;
+            m_expr = on;
             m_projection = p;
             m_filterExpr = filter;
         }

@@ -482,6 +482,8 @@ namespace Yaccai
 
         case (BeliefExprType.Remove):
           return EvalExprBeliefRemove(e, env);
+        case (BeliefExprType.Join):
+          return EvalExprBeliefJoin(e, env);
         default:
           RuntimeError(e.Pos, "TODO: implement other belief base operation");
           break;
@@ -637,6 +639,75 @@ namespace Yaccai
         Environment.Exit(1);
       }
       return null;
+    }
+    /// <summary>
+    /// Pairs every object of the left side with every object of the right side for which the on
+    /// expression holds, each side's object bound under its own as name. A row holds the join's
+    /// projected members (or every member of both), taken from the left object, else the right.
+    /// </summary>
+    private YaccaiVal EvalExprBeliefJoin(Expr e, YEnv env)
+    {
+      ExprBelief exprBelief = (ExprBelief)e.Contents;
+      ArrayList arrLeft = (ArrayList)((YObject)EvalExpr(exprBelief.m_exprJoin1, env).m_contents).m_instanceVars["2contents"];
+      ArrayList arrRight = (ArrayList)((YObject)EvalExpr(exprBelief.m_exprJoin2, env).m_contents).m_instanceVars["2contents"];
+      BeliefProjection bpLeft = ((ExprBelief)exprBelief.m_exprJoin1.Contents).m_projection;
+      BeliefProjection bpRight = ((ExprBelief)exprBelief.m_exprJoin2.Contents).m_projection;
+
+      ExprObjectAllocation expAlloc = new ExprObjectAllocation("Array",
+        new LinkedList<Expr>(), new LinkedList<Expr>());
+      YaccaiVal vlArray = EvalExpr(new Expr(expAlloc, e.Pos), env);
+      foreach (YaccaiVal valLeft in arrLeft)
+      {
+        foreach (YaccaiVal valRight in arrRight)
+        {
+          YEnv onEnv = new YEnv(env);
+          if (bpLeft != null)
+            onEnv.Bind(bpLeft.m_strObjName, valLeft);
+          if (bpRight != null)
+            onEnv.Bind(bpRight.m_strObjName, valRight);
+          if (EvalExpr(exprBelief.m_expr, onEnv).IsFalseVal())
+            continue;
+
+          YObject objLeft = (YObject)valLeft.m_contents;
+          YObject objRight = (YObject)valRight.m_contents;
+          LinkedList<string> members = null;
+          if (exprBelief.m_projection != null)
+            members = exprBelief.m_projection.m_memberNameList;
+          if (members == null)
+          {
+            members = new LinkedList<string>();
+            foreach (string k in objLeft.m_instanceVars.Keys)
+              members.Add(k);
+            foreach (string k in objRight.m_instanceVars.Keys)
+              if (!objLeft.m_instanceVars.ContainsKey(k))
+                members.Add(k);
+          }
+          LinkedList<Expr> arrNullExpr = new LinkedList<Expr>();
+          foreach (string memj in members)
+            arrNullExpr.Add(new Expr(ExprType.Var, "null", e.Pos));
+          YaccaiVal row = EvalExprNew(new Expr(new ExprObjectAllocation(members, arrNullExpr), e.Pos), env);
+          foreach (string memj in members)
+          {
+            YaccaiVal v = objLeft.MemberLookup(memj, env);
+            if (v.m_type == YaccaiType.NOT_FOUND)
+              v = objRight.MemberLookup(memj, env);
+            if (v.m_type == YaccaiType.NOT_FOUND)
+              RuntimeError(e.Pos, "Member " + memj + " not found");
+            ((YObject)row.m_contents).m_instanceVars[memj] = v;
+          }
+          if (exprBelief.m_filterExpr != null)
+          {
+            YEnv newEnv = new YEnv(env);
+            newEnv.Bind(exprBelief.m_projection.m_strObjName, row);
+            if (EvalExpr(exprBelief.m_filterExpr, newEnv).IsFalseVal())
+              continue;
+          }
+          ArrayList evArgs = new System.Collections.ArrayList();
+          evArgs.Add(row);
+          InvokeYaccaiMethod(vlArray, "Add", evArgs, env, e.Pos);
+        }
+      }
+      return vlArray;
     }
     private YaccaiVal EvalExprBeliefRemove(Expr e,YEnv env)
     {

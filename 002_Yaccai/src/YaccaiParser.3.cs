@@ -376,7 +376,7 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
             	       // Each JOIN wraps the tree built so far as the left operand, so "belief
             	       // query A join B on x join C on y" nests as Join(Join(A, B), C) at this
             	       // level, with positions taken from the JOIN token.
-            	       value = new Expr(new ExprBelief(value, right, bp, where), MakeSrcPos(tokq1)); 
+            	       value = new Expr(new ExprBelief(value, right, expression2, bp, where), MakeSrcPos(tokq1)); 
             	    }
 
             	} while (true);

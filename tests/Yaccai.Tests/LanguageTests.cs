@@ -229,6 +229,31 @@ namespace Yaccai.Tests
         }
 
         [Fact]
+        public void BeliefJoinWithAndWithoutMemberList()
+        {
+            var output = Run("""
+                class Order { public id; public item; public qty; function Order(i, it, q) { id = i; item = it; qty = q; } }
+                class Item { public id; public name; function Item(i, n) { id = i; name = n; } }
+                class A
+                {
+                  function Main(args)
+                  {
+                    belief fact new Item(1, "pen");
+                    belief fact new Item(2, "ink");
+                    belief fact new Order(10, 1, 3);
+                    belief fact new Order(11, 2, 1);
+                    belief fact new Order(12, 1, 5);
+                    rows = belief query Order as o join belief query Item as i on o.item == i.id as r {name, qty} where r.qty > 1;
+                    foreach (x in rows) Console.WriteLine(x.name + " x" + x.qty);
+                    all = belief query Order as o join belief query Item as i on o.item == i.id;
+                    foreach (x in all) Console.WriteLine(x.id + " " + x.item + " " + x.name + " " + x.qty);
+                  }
+                }
+                """);
+            Assert.Equal("pen x3\npen x5\n10 1 pen 3\n11 2 ink 1\n12 1 pen 5\n", output);
+        }
+
+        [Fact]
         public void MatchCapturesAndWildcard()
         {
             var output = Run("""
