@@ -166,6 +166,7 @@ namespace Yaccai
           localSock.Connect(new IPEndPoint(remoteAdd, nPort));
 
           thisObj.m_instanceVars["2Sock"] = localSock;
+          thisObj.m_instanceVars["2Reader"] = new StreamReader(new NetworkStream(localSock));
           thisObj.m_instanceVars["LocalHost"] = NativeObjects.YStringObject(Dns.GetHostName());
           thisObj.m_instanceVars["LocalPort"] = new YaccaiVal(
             YaccaiType.INT,((IPEndPoint)localSock.LocalEndPoint).Port);
@@ -223,8 +224,7 @@ namespace Yaccai
       Socket sk=(Socket)yThisObj.GetMemberEx("2Sock",env);
       try
       {
-        NetworkStream nwStm = new NetworkStream(sk);
-        StreamReader sr = new StreamReader(nwStm);
+        StreamReader sr = (StreamReader)yThisObj.GetMemberEx("2Reader", env);
         
         if (IsYaccaiMainThread() && m_bMainThreadExecutionTurn)
         {
@@ -351,6 +351,23 @@ namespace Yaccai
       }
       IPAddress remoteAdd = ipAdd[0];
       sk.Connect(new IPEndPoint(remoteAdd, nPort));
+    }
+    /// <summary>
+    /// Reads one line from the socket a byte at a time, so that what follows it stays in the
+    /// socket; null when the connection ends first.
+    /// </summary>
+    private string ReadLineFromSocket(Socket sk)
+    {
+      System.Text.StringBuilder sbLine = new System.Text.StringBuilder();
+      byte[] buf = new byte[1];
+      while (true)
+      {
+        if (sk.Receive(buf) == 0)
+          return null;
+        if (buf[0] == '\n')
+          return sbLine.ToString().TrimEnd('\r');
+        sbLine.Append((char)buf[0]);
+      }
     }
     private YaccaiVal ExprValFromString(string strExpr, YEnv env)
     {

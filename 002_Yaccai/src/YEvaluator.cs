@@ -64,7 +64,6 @@ namespace Yaccai
             //Agent send / broadcast
             string strArg0 = arrTokens[4];
             if (m_hCommYComObj == null) continue;
-            if (!m_hCommYComObj.ContainsKey(strCommName)) continue;
             llMsg = null;
             lock (m_oCommMsgListLock)
             {
@@ -281,7 +280,8 @@ namespace Yaccai
       }
     }
 
-    /*Proc connection scheme: id1<id2, id1 listens, id2 active connects
+    /*Proc connection scheme: every proc listens and connects to every other registered proc; when
+     * two connect to each other at once, ProcessConnection keeps one of the two connections.
      * */
     private bool ConnectTo(int nProcId)
     {
@@ -354,6 +354,9 @@ namespace Yaccai
 
       if (nPort > 0)
       {
+        Socket skConnect = null;
+        Mutex mxConnecting = null;
+        bool bConnecting = false;
         try
         {
           if (m_hProcSock.ContainsKey(nProcId)) return true;
@@ -366,27 +369,27 @@ namespace Yaccai
             }
           }
           //Now connect
-          Mutex mxConnecting = (Mutex)m_hProcConnecting[nProcId];
+          mxConnecting = (Mutex)m_hProcConnecting[nProcId];
           if (m_hProcSock.ContainsKey(nProcId))
             return true;
           mxConnecting.WaitOne();
+          bConnecting = true;
           if (m_hProcSock.ContainsKey(nProcId))
           {
             mxConnecting.ReleaseMutex();
             return true;
           }
           
-          Socket sk = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+          Socket sk = skConnect = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
           SocketConnect(sk, strHostName, nPort);
           NetworkStream nwStm = new NetworkStream(sk);
           
           StreamWriter sw2 = new StreamWriter(nwStm);
-          StreamReader sr2 = new StreamReader(nwStm);
           
           sw2.WriteLine("YaccaiPort 50 "+ m_nMyProcId);
           sw2.Flush();
 
-          string strReply = sr2.ReadLine();
+          string strReply = ReadLineFromSocket(sk);
           if (strReply.Contains("YaccaiPort 50"))
           {
             lock (m_oProcSockLock)
@@ -398,7 +401,6 @@ namespace Yaccai
             }
           }
           sw2.Close();
-          sr2.Close();
           mxConnecting.ReleaseMutex();
           return true;
         }
@@ -406,6 +408,12 @@ namespace Yaccai
         {
           System.Console.WriteLine("In function ConnectTo (2) @ YMpi.cs:");
           System.Console.WriteLine(er.Message);
+          // Forget the address, so that the next try asks the port manager again.
+          m_hProcAddress.Remove(nProcId);
+          if (skConnect != null)
+            skConnect.Close();
+          if (bConnecting)
+            mxConnecting.ReleaseMutex();
           return false;
         }
       }
@@ -605,8 +613,13 @@ namespace Yaccai
           sw.WriteLine("YaccaiPort 210 " + m_nMyProcId + " " + m_strMyHost + " " + m_nMyPort);
           sw.Flush();
         }
-        //3. Wait for complete message
-        sr.ReadLine();
+        //3. Wait for complete message; a rank that an earlier run registered gets its new address
+        if (Regex.Split(sr.ReadLine(), "\\s+")[1].Equals("211"))
+        {
+          sw.WriteLine("YaccaiPort 250 " + m_nMyProcId + " " + m_nMyPort + " " + m_strMyHost);
+          sw.Flush();
+          sr.ReadLine();
+        }
         sw.WriteLine("YaccaiPort 400");
         sw.Flush();
         //4. Wait for info: proc_id <hostname port> ...
@@ -632,11 +645,11 @@ namespace Yaccai
         }
         else
           return false;
-        //5. Connect to all other procs with a lower id
+        //5. Connect to all other procs
         foreach (int id in m_hProcAddress.Keys)
         {
 
-          if (id < m_nMyProcId)
+          if (id != m_nMyProcId)
           {
             YProcAddress procAddr = (YProcAddress)m_hProcAddress[id];
             Socket sk = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -663,15 +676,22 @@ namespace Yaccai
                 mxConnecting.ReleaseMutex();
                 continue;
               }
-              SocketConnect(sk, procAddr.m_strHostName, procAddr.m_nPort);
+              string l = null;
+              try
+              {
+                SocketConnect(sk, procAddr.m_strHostName, procAddr.m_nPort);
 
-              NetworkStream mNwStm = new NetworkStream(sk);
-              StreamWriter sw2 = new StreamWriter(mNwStm);
-              StreamReader sr2 = new StreamReader(mNwStm);
-              sw2.WriteLine("YaccaiPort 50 " + m_nMyProcId);
-              sw2.Flush();
-              string l = sr2.ReadLine();
-              if (l.Contains("YaccaiPort 50"))
+                NetworkStream mNwStm = new NetworkStream(sk);
+                StreamWriter sw2 = new StreamWriter(mNwStm);
+                sw2.WriteLine("YaccaiPort 50 " + m_nMyProcId);
+                sw2.Flush();
+                l = ReadLineFromSocket(sk);
+              }
+              catch (Exception)
+              {
+                // A registered proc that has ended cannot be reached: skip it.
+              }
+              if (l != null && l.Contains("YaccaiPort 50"))
               {
                 lock (m_oProcSockLock)
                 {
