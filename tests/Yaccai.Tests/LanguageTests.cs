@@ -216,7 +216,7 @@ namespace Yaccai.Tests
                     belief fact new Person("cy", 40);
                     foreach (x in belief query Person) Console.WriteLine(x.name);
                     foreach (x in belief query Person as q where q.age > 25) Console.WriteLine("old " + x.name);
-                    foreach (x in belief query Person as q {name}) Console.WriteLine("name " + x.name);
+                    foreach (x in belief query Person as q {name, age}) Console.WriteLine("name " + x.name);
                     foreach (x in belief remove Person as q {name, age} where q.age < 35) Console.WriteLine("removed " + x.name);
                     Console.WriteLine((belief query Person).Length);
                     foreach (x in belief remove Person) Console.WriteLine("removed " + x.name);
