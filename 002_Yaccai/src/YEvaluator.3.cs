@@ -1457,33 +1457,7 @@ namespace Yaccai
             RuntimeError(eLeftObj.Pos, "Invalid arguments for operator &=");
             break;
           case (OperatorType.PLUS_EQ):
-            if (valLeft.m_type == YaccaiType.NOT_FOUND)
-            {
-              RuntimeError(eLeftObj.Pos,
-                "Identifier " + (string)eLeftObj.Contents + " not found");
-            }
-            ArrayList arrArgs = new ArrayList();
-            arrArgs.Clear();
-            arrArgs.Add(valLeft);
-            arrArgs.Add(valResult);
-            valResult = EvalOperatorPlus(arrArgs, env, eLeftObj.Pos);
-            valLeft.m_contents = valResult.m_contents;
-            valLeft.m_type = valResult.m_type;
-            break;
           case (OperatorType.MINUS_EQ):
-            if (valLeft.m_type == YaccaiType.NOT_FOUND)
-            {
-              RuntimeError(eLeftObj.Pos,
-                "Identifier " + (string)eLeftObj.Contents + " not found");
-            }
-            ArrayList arrArgs2 = new ArrayList();
-            arrArgs2.Clear();
-            arrArgs2.Add(valLeft);
-            arrArgs2.Add(valResult);
-            valResult = EvalOperatorMinus(arrArgs2, env, eLeftObj.Pos);
-            valLeft.m_contents = valResult.m_contents;
-            valLeft.m_type = valResult.m_type;
-            break;
           case (OperatorType.MUL_EQ):
           case (OperatorType.DIV_EQ):
           case (OperatorType.MOD_EQ):
@@ -1496,17 +1470,21 @@ namespace Yaccai
               RuntimeError(eLeftObj.Pos,
                 "Identifier " + (string)eLeftObj.Contents + " not found");
             }
-            ArrayList arrArgs3 = new ArrayList();
-            arrArgs3.Add(valLeft);
-            arrArgs3.Add(valResult);
-            if (eOp == OperatorType.MUL_EQ)
-              valResult = EvalOperatorMul(arrArgs3, env, eLeftObj.Pos);
+            ArrayList arrArgs = new ArrayList();
+            arrArgs.Add(valLeft);
+            arrArgs.Add(valResult);
+            if (eOp == OperatorType.PLUS_EQ)
+              valResult = EvalOperatorPlus(arrArgs, env, eLeftObj.Pos);
+            else if (eOp == OperatorType.MINUS_EQ)
+              valResult = EvalOperatorMinus(arrArgs, env, eLeftObj.Pos);
+            else if (eOp == OperatorType.MUL_EQ)
+              valResult = EvalOperatorMul(arrArgs, env, eLeftObj.Pos);
             else if (eOp == OperatorType.DIV_EQ)
-              valResult = EvalOperatorDiv(arrArgs3, env, eLeftObj.Pos);
+              valResult = EvalOperatorDiv(arrArgs, env, eLeftObj.Pos);
             else if (eOp == OperatorType.MOD_EQ)
-              valResult = EvalOperatorMod(arrArgs3, env, eLeftObj.Pos);
+              valResult = EvalOperatorMod(arrArgs, env, eLeftObj.Pos);
             else
-              valResult = EvalOperatorInt(eOp, arrArgs3, eLeftObj.Pos);
+              valResult = EvalOperatorInt(eOp, arrArgs, eLeftObj.Pos);
             valLeft.m_contents = valResult.m_contents;
             valLeft.m_type = valResult.m_type;
             break;
