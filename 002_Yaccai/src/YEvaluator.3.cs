@@ -670,31 +670,28 @@ namespace Yaccai
 
           YObject objLeft = (YObject)valLeft.m_contents;
           YObject objRight = (YObject)valRight.m_contents;
-          LinkedList<string> members = null;
-          if (exprBelief.m_projection != null)
-            members = exprBelief.m_projection.m_memberNameList;
-          if (members == null)
+          Hashtable hFieldValue = new Hashtable();
+          if (exprBelief.m_projection != null && exprBelief.m_projection.m_memberNameList != null)
           {
-            members = new LinkedList<string>();
-            foreach (string k in objLeft.m_instanceVars.Keys)
-              members.Add(k);
-            foreach (string k in objRight.m_instanceVars.Keys)
-              if (!objLeft.m_instanceVars.ContainsKey(k))
-                members.Add(k);
+            foreach (string memj in exprBelief.m_projection.m_memberNameList)
+            {
+              YaccaiVal v = objLeft.MemberLookup(memj, env);
+              if (v.m_type == YaccaiType.NOT_FOUND)
+                v = objRight.MemberLookup(memj, env);
+              if (v.m_type == YaccaiType.NOT_FOUND)
+                RuntimeError(e.Pos, "Member " + memj + " not found");
+              hFieldValue[memj] = v;
+            }
           }
-          LinkedList<Expr> arrNullExpr = new LinkedList<Expr>();
-          foreach (string memj in members)
-            arrNullExpr.Add(new Expr(ExprType.Var, "null", e.Pos));
-          YaccaiVal row = EvalExprNew(new Expr(new ExprObjectAllocation(members, arrNullExpr), e.Pos), env);
-          foreach (string memj in members)
+          else
           {
-            YaccaiVal v = objLeft.MemberLookup(memj, env);
-            if (v.m_type == YaccaiType.NOT_FOUND)
-              v = objRight.MemberLookup(memj, env);
-            if (v.m_type == YaccaiType.NOT_FOUND)
-              RuntimeError(e.Pos, "Member " + memj + " not found");
-            ((YObject)row.m_contents).m_instanceVars[memj] = v;
+            // Every member of both; the left one is written last, so it is kept.
+            foreach (DictionaryEntry d in objRight.m_instanceVars)
+              hFieldValue[d.Key] = d.Value;
+            foreach (DictionaryEntry d in objLeft.m_instanceVars)
+              hFieldValue[d.Key] = d.Value;
           }
+          YaccaiVal row = CreateObjectFromYValues(hFieldValue, env);
           if (exprBelief.m_filterExpr != null)
           {
             YEnv newEnv = new YEnv(env);
