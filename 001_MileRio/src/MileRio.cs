@@ -83,10 +83,10 @@ namespace MileRio
         {
             string strReply = "";
 
-            strReply = strReply + " " + m_hProcPort.Count;
-
             lock (m_hProcPortLock)
             {
+                strReply = strReply + " " + m_hProcPort.Count;
+
                 foreach (int nProc in m_hProcPort.Keys)
                 {
                     YProcessAddress addr = (YProcessAddress)m_hProcPort[nProc];
@@ -141,10 +141,9 @@ namespace MileRio
                             else
                             {
                                 nProc = int.Parse(strArgs[2]);
-                                if (m_hProcPort.ContainsKey(nProc))
+                                YProcessAddress addr = (YProcessAddress)m_hProcPort[nProc];
+                                if (addr != null)
                                 {
-                                    YProcessAddress addr =
-                                        (YProcessAddress)m_hProcPort[nProc];
                                     strReply = "ElrorenPort 100 " + addr.m_nPort +
                                             " " + addr.m_strHostName;
                                 }
@@ -259,6 +258,12 @@ namespace MileRio
                             }
                         case 1000:
                             {
+                                // Only a client on this machine may stop the server.
+                                if (!IPAddress.IsLoopback(((IPEndPoint)tcClient.Client.RemoteEndPoint).Address))
+                                {
+                                    strReply = "ElrorenPort 2 0";
+                                    break;
+                                }
                                 tcClient.Close();
                                 Environment.Exit(0);
                                 break;
@@ -278,6 +283,7 @@ namespace MileRio
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                ((TcpClient)param).Close();
             }
         }
     }

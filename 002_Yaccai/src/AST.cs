@@ -1090,13 +1090,14 @@ namespace Yaccai
             {
                 int i = 0;
 
-                s += m_memberNameList[0];
+                s += " {" + m_memberNameList[0];
 
                 i = 1;
                 for (; i < m_memberNameList.Count; i++)
                 {
                     s += ", " + m_memberNameList[i];
                 }
+                s += "}";
             }
 
             return s;

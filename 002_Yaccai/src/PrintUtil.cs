@@ -236,9 +236,9 @@ namespace Yaccai
             strRet += (strTabs + "for( ");
             // Each of the three parts is written as an expression list, separated by "; ", and the
             // body follows on its own lines.
-            strRet += (forStmt.m_initExpr + "; ");
-            strRet += (forStmt.m_conditionExpr + "; ");
-            strRet += (forStmt.m_updateExpr + " )\n");
+            strRet += (PrintUtil.List2Str (forStmt.m_initExpr) + "; ");
+            strRet += (PrintUtil.List2Str (forStmt.m_conditionExpr) + "; ");
+            strRet += (PrintUtil.List2Str (forStmt.m_updateExpr) + " )\n");
             strRet += PrettyPrint (forStmt.m_stmt, nTabLevel + 1);
           }
           break;
@@ -265,6 +265,7 @@ namespace Yaccai
             strRet += (strTabs + "if( " + ifStmt.m_expr + " )\n");
             strRet += PrettyPrint (ifStmt.m_trueBranch, nTabLevel + 1);
             if (ifStmt.m_falseBranch != null) {
+              strRet += (strTabs + "else\n");
               strRet += PrettyPrint (ifStmt.m_falseBranch, nTabLevel + 1);
             }
           }

@@ -123,9 +123,9 @@ namespace Yaccai
 			YaccaiVal tempVal = Lookup(strName);
 			if(tempVal == null || tempVal.m_type == YaccaiType.NOT_FOUND)
 			{
-				// Only reached when no visible binding exists, so Add cannot hit a duplicate key
-				// here.
-				m_bindings.Add(strName, val);
+				// A local binding that holds null or NOT_FOUND is replaced, so no duplicate key is
+				// added.
+				m_bindings[strName] = val;
 				return;
 			}
 			else

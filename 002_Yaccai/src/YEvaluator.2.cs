@@ -212,6 +212,11 @@ namespace Yaccai
         return new YaccaiVal(YaccaiType.INT, 1);
       }
       catch (Exception er) {
+        if (IsYaccaiMainThread() && !m_bMainThreadExecutionTurn)
+        {
+          m_mutexExecutionTurn.WaitOne();
+          m_bMainThreadExecutionTurn = true;
+        }
         Console.WriteLine(er.Message);
         return new YaccaiVal(YaccaiType.INT, 0);
       }
@@ -243,6 +248,11 @@ namespace Yaccai
       }
       catch (Exception er)
       {
+        if (IsYaccaiMainThread() && !m_bMainThreadExecutionTurn)
+        {
+          m_mutexExecutionTurn.WaitOne();
+          m_bMainThreadExecutionTurn = true;
+        }
         Console.WriteLine(er.Message);
         return new YaccaiVal(YaccaiType.NULL, null);
       }

@@ -88,7 +88,7 @@ namespace Yaccai
       {
         foreach (string a in args)
         {
-          m_strArgs.Insert(0, a);
+          m_strArgs.Add(a);
         }
       }
 

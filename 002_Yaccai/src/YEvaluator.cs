@@ -38,11 +38,11 @@ namespace Yaccai
         try
         {
           strLine = sr.ReadLine();
-          if (strLine == null) continue;
+          if (strLine == null) return;
         }
         catch
         {
-          continue;
+          return;
         }
         arrTokens = Regex.Split(strLine, strRegex);
 
@@ -400,6 +400,8 @@ namespace Yaccai
               thListen.Start(nProcId);
             }
           }
+          else
+            sk.Close();
           sw2.Close();
           mxConnecting.ReleaseMutex();
           return true;
@@ -508,7 +510,6 @@ namespace Yaccai
             sw.WriteLine("YaccaiPort 51");
             sw.Flush();
             s.Close();
-            mxConnecting.ReleaseMutex();
             return;
           }
 
@@ -565,7 +566,7 @@ namespace Yaccai
 
         IPEndPoint localEP = (IPEndPoint)skListener.LocalEndPoint;
         m_nMyPort = localEP.Port;
-        m_strMyHost = Environment.UserDomainName;
+        m_strMyHost = Dns.GetHostName();
         m_listenerReadyEvent.Set();
 
         while (true)
@@ -882,6 +883,7 @@ namespace Yaccai
         {
           llMsg.Add(mpiMsg);
         }
+        m_msgArrivedEvent.Set();
         return new YaccaiVal(YaccaiType.INT, 1);
       }
       if (!m_hProcSock.ContainsKey(nDst))

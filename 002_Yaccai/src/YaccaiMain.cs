@@ -134,6 +134,7 @@ namespace Yaccai
                     string strLine = null;
                     while ((strLine = sr.ReadLine()) != null)
                         m_arrAvailableHost.Add(strLine);
+                    sr.Close();
                 }
                 // With -m, its value is the agent name and argv is passed on; otherwise the whole
                 // file is run.

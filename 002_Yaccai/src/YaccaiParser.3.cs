@@ -326,6 +326,7 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
             	    expression2 = expression();
             	    followingStackPointer_--;
             	    if (failed) return value;
+            	    bp = null; where = null;
             	    int alt31 = 2;
             	    int LA31_0 = input.LA(1);
 

@@ -263,10 +263,12 @@ internal partial class YaccaiParser : Parser
 	        		Match(input,INT_LITERAL,FOLLOW_INT_LITERAL_in_int_literal4122); if (failed) return value;
 	        		if ( backtracking == 0 ) 
 	        		{
-	        			// Int32.Parse reads the token text with the current culture; text outside
-	        			// the Int32 range throws OverflowException, which the RecognitionException
-	        			// handler below does not catch.
-	        			value = new Expr (System.Int32.Parse(tok.Text), MakeSrcPos(tok));
+	        			// Text outside the Int32 range is reported at the literal as a recognition
+	        			// error, so the parse fails instead of aborting.
+	        			int nValue;
+	        			if (!System.Int32.TryParse(tok.Text, out nValue))
+	        				throw new RecognitionException(input) { Token = tok, Line = tok.Line, CharPositionInLine = tok.CharPositionInLine };
+	        			value = new Expr (nValue, MakeSrcPos(tok));
 	        		}
 
 	        	}

@@ -938,11 +938,12 @@ namespace Yaccai
         /// <summary>
         /// This converts a .NET result to a script value. Int32, Double and Char keep their raw
         /// values. A string becomes a script String object. A YaccaiVal is returned unchanged.
-        /// Anything else becomes CSOBJ. obj must not be null, because GetType is called on it
-        /// first.
+        /// Anything else becomes CSOBJ, and null becomes NULL.
         /// </summary>
         public static YaccaiVal UnMarshall(Object obj)
         {
+            if (obj == null)
+                return new YaccaiVal(YaccaiType.NULL, null);
             String type = obj.GetType().FullName;
             YaccaiType ytype = YaccaiType.NULL;
             switch (type)
