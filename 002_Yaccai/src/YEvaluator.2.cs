@@ -156,9 +156,10 @@ namespace Yaccai
       YObject hostObj = (YObject)arg1.m_contents,
               thisObj = (YObject)thisArg.m_contents;
       string strHostName=(string)hostObj.GetMemberEx("2contents",env);
+      Socket localSock = null;
       try
       {
-        Socket localSock=new Socket(System.Net.Sockets.AddressFamily.InterNetwork,SocketType.Stream, ProtocolType.Tcp);
+        localSock=new Socket(System.Net.Sockets.AddressFamily.InterNetwork,SocketType.Stream, ProtocolType.Tcp);
         System.Net.IPHostEntry ipAdd = Dns.GetHostEntry(strHostName);
         if (ipAdd != null)
         {
@@ -177,6 +178,8 @@ namespace Yaccai
       }
       catch (Exception er)
       {
+        if (localSock != null)
+          localSock.Close();
         return new YaccaiVal(YaccaiType.RUNTIME_ERROR, er.Message);
       }
       return thisArg;

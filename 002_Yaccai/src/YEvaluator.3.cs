@@ -264,6 +264,8 @@ namespace Yaccai
           m_stkContinueLevel.Push(0);
           m_stkCheckCondition.Push(false);
           valResult=csMethod.m_csobj.InvokeMethod(csMethod.m_strMethodName, argsArray);
+          if (valResult.m_type == YaccaiType.RUNTIME_ERROR)
+            RuntimeError(e.Pos, (string)valResult.m_contents);
           m_stkCheckCondition.Pop();
           m_stkBreakLevel.Pop();
           m_stkContinueLevel.Pop();
@@ -464,6 +466,7 @@ namespace Yaccai
 
         if (e != null)
           System.Console.WriteLine(e.ToString());
+        System.Environment.Exit(1);
       }
       return valResult;
     }
@@ -881,7 +884,7 @@ namespace Yaccai
         System.Console.WriteLine("---- Bindings ---");
         env.PrintBindings();
         System.Console.WriteLine("-----End Bindings ---");
-        RuntimeError(null,"Class " + strClassName + " not found");
+        RuntimeError(new SrcPos("YaccaiEvaluator.cs:CreateObjectFromYValues", 0, 0),"Class " + strClassName + " not found");
       }
       YClass cls = (YClass)val.m_contents;
       YEnv env2=new YEnv(env.GetTopParent());
@@ -2955,6 +2958,7 @@ namespace Yaccai
       Stmt s;
       YaccaiVal caseVal;
       System.Collections.ArrayList argsValues = new ArrayList();
+      int nDefault = -1;
       if (stSwitch.m_stmtList.Count == 0)
         return new YaccaiVal(YaccaiType.VOID, null);
       for (i = 0; i < stSwitch.m_stmtList.Count; i++)
@@ -2973,7 +2977,10 @@ namespace Yaccai
           argsValues.Clear();
           argsValues.Add(switchExprVal);
           if (labelDecl.m_expr == null)
-            break;
+          {
+            nDefault = i;
+            continue;
+          }
           caseVal = EvalExpr(labelDecl.m_expr, env);
           argsValues.Add(caseVal);
           YaccaiVal matchVal = EvalOperatorEqEq(argsValues, env, labelDecl.m_expr.Pos);
@@ -2982,7 +2989,12 @@ namespace Yaccai
         }
       }
       if (i >= stSwitch.m_stmtList.Count)
-        return new YaccaiVal(YaccaiType.VOID, null);
+      {
+        // No case matched: run from the default label, if there is one.
+        if (nDefault < 0)
+          return new YaccaiVal(YaccaiType.VOID, null);
+        i = nDefault;
+      }
       LinkedList<Stmt> stmtListExecute = new LinkedList<Stmt>();
       int j;
       for (j = i + 1; j < stSwitch.m_stmtList.Count; j++)
@@ -3268,7 +3280,7 @@ namespace Yaccai
                       ((YObject)matchedVar.m_contents).m_instanceVars["2contents"] = strRegexVal;
                     }
                     else
-                      matchedVar.m_contents = NativeObjects.YStringObject( strRegexVal);
+                      matchedVar.m_contents = NativeObjects.YStringObject( strRegexVal).m_contents;
                   }
                   break;
               }

@@ -62,7 +62,8 @@ namespace Yaccai
           case 0:
           case 1:
             //Agent send / broadcast
-            string strArg0 = arrTokens[4];
+            // The text runs from the fifth field to the closing '!', so it may hold '!' itself.
+            string strArg0 = string.Join("!", arrTokens, 4, arrTokens.Length - 5);
             if (m_hCommYComObj == null) continue;
             llMsg = null;
             lock (m_oCommMsgListLock)

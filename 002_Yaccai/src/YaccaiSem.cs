@@ -467,6 +467,8 @@ namespace Yaccai
                 cargsArr = cargs.ToArray();
             }
             MethodInfo m = m_type.GetMethod(strMethodName, typeArr);
+            if (m == null)
+                return new YaccaiVal(YaccaiType.RUNTIME_ERROR, "Method " + strMethodName + " not found for these arguments");
             // Void methods are mapped to a VOID value, so a null result is never passed to
             // UnMarshall.
             if (m.ReturnType.FullName.Equals("System.Void"))

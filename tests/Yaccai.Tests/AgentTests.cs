@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -164,6 +165,41 @@ namespace Yaccai.Tests
                     }
                     """, "-rank 0 -m A", "a b");
                 Assert.Equal("rank 0 args a b GetRank 0\n", r.Out);
+            });
+        }
+
+        [Fact]
+        public void ListenerStopsReadingAConnectionThatPeerClosed()
+        {
+            WithMileRio(port =>
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "yaccai-test-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, "main.yac"), """
+                    agentclass L
+                    {
+                      function L(rank) { }
+                      function On(msg) { }
+                      plan act() { Environment.GetCommunicator("c", this.On); Console.WriteLine("ready"); Environment.Sleep(30000); }
+                    }
+                    """);
+                var p = Programs.Start(Programs.Output("002_Yaccai", "yaccai.dll"), "-pmp " + port + " -rank 0 -m L main.yac", dir);
+                try
+                {
+                    Assert.Equal("ready", p.StandardOutput.ReadLine());
+                    using (var pm = new LineClient(port))
+                    using (var peer = new LineClient(int.Parse(pm.Ask("x 100 0").Split(' ')[2])))
+                        Assert.Equal("YaccaiPort 50", peer.Ask("YaccaiPort 50 7"));
+                    Thread.Sleep(500);
+                    var before = p.TotalProcessorTime;
+                    Thread.Sleep(1000);
+                    Assert.True(p.TotalProcessorTime - before < TimeSpan.FromMilliseconds(500));
+                }
+                finally
+                {
+                    Programs.Stop(p);
+                    Directory.Delete(dir, true);
+                }
             });
         }
 

@@ -24,10 +24,11 @@ namespace Yaccai.Tests
                     Console.WriteLine(Math.Abs(-4) + Math.Max(2, 9));
                     Console.WriteLine(Random.Next(1, 2));
                     Console.WriteLine(InstanceOf(args, Array) + " " + InstanceOf("x", Array));
+                    Console.WriteLine(Console.ReadLine() == null);
                   }
                 }
                 """, "a b");
-            Assert.Equal("2 b\n13\n1\n1 0\n", output);
+            Assert.Equal("2 b\n13\n1\n1 0\n1\n", output);
         }
 
         [Fact]
@@ -247,10 +248,13 @@ namespace Yaccai.Tests
                     foreach (x in rows) Console.WriteLine(x.name + " x" + x.qty);
                     all = belief query Order as o join belief query Item as i on o.item == i.id;
                     foreach (x in all) Console.WriteLine(x.id + " " + x.item + " " + x.name + " " + x.qty);
+                    two = belief query Order as o join belief query Item as i on o.item == i.id as r {item, qty} where r.qty > 1
+                      join belief query Item as k on r.item == k.id;
+                    foreach (x in two) Console.WriteLine(x.name + " x" + x.qty);
                   }
                 }
                 """);
-            Assert.Equal("pen x3\npen x5\n10 1 pen 3\n11 2 ink 1\n12 1 pen 5\n", output);
+            Assert.Equal("pen x3\npen x5\n10 1 pen 3\n11 2 ink 1\n12 1 pen 5\npen x3\npen x5\n", output);
         }
 
         [Fact]

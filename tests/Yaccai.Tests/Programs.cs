@@ -19,7 +19,7 @@ namespace Yaccai.Tests
 
         public static readonly string Root = Meta("RepoRoot");
 
-        static string Output(string project, string dll) =>
+        public static string Output(string project, string dll) =>
             Path.Combine(Root, project, "bin", Meta("Configuration"), "net10.0", dll);
 
         public static int FreePort()
@@ -66,6 +66,7 @@ namespace Yaccai.Tests
             var p = Start(Output("002_Yaccai", "yaccai.dll"), options + " main.yac " + args, dir, path);
             try
             {
+                p.StandardInput.Close();
                 var err = p.StandardError.ReadToEndAsync();
                 var output = p.StandardOutput.ReadToEndAsync();
                 if (!p.WaitForExit(timeoutSeconds * 1000))

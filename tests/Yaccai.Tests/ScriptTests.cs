@@ -19,6 +19,11 @@ namespace Yaccai.Tests
             Assert.Contains("line 5:11", r.Err);
             Assert.Contains("Parse failed", r.Out);
             Assert.Equal(1, r.ExitCode);
+
+            r = Programs.Yaccai("class A\n{\n  function Main(args)\n  {\n    x = 99999999999;\n  }\n}\n");
+            Assert.Contains("line 5:9", r.Err);
+            Assert.Contains("Parse failed", r.Out);
+            Assert.Equal(1, r.ExitCode);
         }
     }
 }
