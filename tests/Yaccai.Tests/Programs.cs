@@ -92,7 +92,7 @@ namespace Yaccai.Tests
         public static Process StartMileRio(out int port)
         {
             port = FreePort();
-            var p = Start(Output("001_MileRio", "MileRio.dll"), "-p " + port);
+            var p = Start(Output("MileRio", "MileRio.dll"), "-p " + port);
             p.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
             for (int i = 0; i < 100; i++)
             {

@@ -3,9 +3,7 @@ using System.Threading;
 using System.Net.Sockets;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Collections.Generic;
 using System.Collections;
-using System.Runtime;
 using System.Net;
 
 namespace MileRio
@@ -36,7 +34,6 @@ namespace MileRio
 
             lock (m_hProcPortLock)
             {
-                nProcId = -1;
                 foreach (int key in m_hProcPort.Keys)
                 {
                     if (key > nProcId) nProcId = key;
@@ -164,11 +161,10 @@ namespace MileRio
                                     nPort = int.Parse(strArgs[2]);
                                     sHost = strArgs[3];
                                     {
-                                        int ret_prog_id = -1;
-                                        if ((ret_prog_id = GetNextProcId(nPort,
-                                            sHost)) >= 0)
+                                        int nNewProcId = GetNextProcId(nPort, sHost);
+                                        if (nNewProcId >= 0)
                                         {
-                                            strReply = "ElrorenPort 200 " + ret_prog_id;
+                                            strReply = "ElrorenPort 200 " + nNewProcId;
                                         }
                                         else
                                         {
