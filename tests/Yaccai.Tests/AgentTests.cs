@@ -183,7 +183,7 @@ namespace Yaccai.Tests
                       plan act() { Environment.GetCommunicator("c", this.On); Console.WriteLine("ready"); Environment.Sleep(30000); }
                     }
                     """);
-                var p = Programs.Start(Programs.Output("002_Yaccai", "yaccai.dll"), "-pmp " + port + " -rank 0 -m L main.yac", dir);
+                var p = Programs.Start(Programs.Output("Yaccai", "yaccai.dll"), "-pmp " + port + " -rank 0 -m L main.yac", dir);
                 try
                 {
                     Assert.Equal("ready", p.StandardOutput.ReadLine());

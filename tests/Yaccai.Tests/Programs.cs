@@ -63,7 +63,7 @@ namespace Yaccai.Tests
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "main.yac"), script);
             foreach (var f in files) File.WriteAllText(Path.Combine(dir, f.name), f.text);
-            var p = Start(Output("002_Yaccai", "yaccai.dll"), options + " main.yac " + args, dir, path);
+            var p = Start(Output("Yaccai", "yaccai.dll"), options + " main.yac " + args, dir, path);
             try
             {
                 p.StandardInput.Close();
