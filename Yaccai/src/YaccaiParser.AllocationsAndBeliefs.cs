@@ -1098,7 +1098,7 @@ namespace Yaccai
                     // projection, and two of them appear as raw numbers with no named constant; a
                     // token missing from this set leads to a NoViableAltException rather than an
                     // empty projection.
-                    if ( ( LA21_0 == EOF || LA21_0 == RPAREN || LA21_0 == RBRACE || (LA21_0 >= TOK_KW_AS && LA21_0 <= TOK_KW_WHERE) || (LA21_0 >= TOK_KW_JOIN && LA21_0 <= TOK_KW_ON) || LA21_0 == RBRACK || (LA21_0 >= TOK_KW_WITH && LA21_0 <= TOK_PLUS) || (LA21_0 >= TOK_MUL && LA21_0 <= TOK_OP_OR) || LA21_0 == 58 || LA21_0 == 63 || LA21_0 == QUESTION || LA21_0 == TOK_COMMA ) )
+                    if ( ( LA21_0 == EOF || LA21_0 == RPAREN || LA21_0 == RBRACE || (LA21_0 >= TOK_KW_AS && LA21_0 <= TOK_KW_WHERE) || (LA21_0 >= TOK_KW_JOIN && LA21_0 <= TOK_KW_ON) || LA21_0 == RBRACK || (LA21_0 >= TOK_KW_WITH && LA21_0 <= TOK_PLUS) || (LA21_0 >= TOK_MUL && LA21_0 <= TOK_OP_OR) || LA21_0 == TOK_SEMICOLON || LA21_0 == TOK_COLON || LA21_0 == QUESTION || LA21_0 == TOK_COMMA ) )
                     {
                         alt21 = 1;
                     }

@@ -220,9 +220,7 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
             	    alt29 = 2;
             	    }
             	    break;
-            	// Token type 14 starts belief_add_expr; it has no symbolic name here, so keep it
-            	// in step with the first token of that rule.
-            	case 14:
+            	case TOK_KW_FACT:
             		{
             	    alt29 = 3;
             	    }
@@ -411,9 +409,8 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
             int alt34 = 3;
             switch ( input.LA(1) ) {
             case INT_LITERAL:
-            // Token types 89 and 90 also begin a literal, alongside INT_LITERAL and CHAR_LITERAL.
-            case 89:
-            case 90:
+            case DOUBLE_LITERAL:
+            case STRING_LITERAL:
             case CHAR_LITERAL:
             	{
                 alt34 = 1;
@@ -618,7 +615,7 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
                     	// LPAREN means an empty argument list, leaving the empty ArrayList created
                     	// above in place. Adding a token that can begin an expression to the
                     	// grammar without widening this test would make such calls fail to parse.
-                    	if ( ((LA36_0 >= 4 && LA36_0 <= LPAREN) || (LA36_0 >= TOK_KW_CREATE && LA36_0 <= TOK_KW_AT) || LA36_0 == TOK_KW_BELIEF || (LA36_0 >= TOK_MINUS && LA36_0 <= TOK_BITWISE_NOT) || (LA36_0 >= INT_LITERAL && LA36_0 <= CHAR_LITERAL)) ) {
+                    	if ( ((LA36_0 >= TOK_KW_NEW && LA36_0 <= LPAREN) || (LA36_0 >= TOK_KW_CREATE && LA36_0 <= TOK_KW_AT) || LA36_0 == TOK_KW_BELIEF || (LA36_0 >= TOK_MINUS && LA36_0 <= TOK_BITWISE_NOT) || (LA36_0 >= INT_LITERAL && LA36_0 <= CHAR_LITERAL)) ) {
                     	    alt36 = 1;
                     	}
                     	switch (alt36) {

@@ -66,11 +66,11 @@ namespace Yaccai
 
             	    	    // These token-type ranges can only start an ordinary statement, so no
             	    	    // predicate is needed.
-            	    	    if ( ((LA59_0 >= 4 && LA59_0 <= LPAREN) || LA59_0 == LBRACE || (LA59_0 >= 12 && LA59_0 <= 13) || LA59_0 == 19 || LA59_0 == 25 || (LA59_0 >= 29 && LA59_0 <= 32) || (LA59_0 >= 58 && LA59_0 <= 59) || (LA59_0 >= 64 && LA59_0 <= 68) || (LA59_0 >= 70 && LA59_0 <= 75) || (LA59_0 >= 88 && LA59_0 <= 91)) )
+            	    	    if ( ((LA59_0 >= TOK_KW_NEW && LA59_0 <= LPAREN) || LA59_0 == LBRACE || (LA59_0 >= TOK_KW_CREATE && LA59_0 <= TOK_KW_AT) || LA59_0 == TOK_KW_BELIEF || LA59_0 == TOK_KW_MATCH || (LA59_0 >= TOK_MINUS && LA59_0 <= TOK_BITWISE_NOT) || (LA59_0 >= TOK_SEMICOLON && LA59_0 <= TOK_KW_IF) || (LA59_0 >= TOK_KW_SWITCH && LA59_0 <= TOK_KW_FOREACH) || (LA59_0 >= TOK_KW_CONTINUE && LA59_0 <= TOK_KW_AND) || (LA59_0 >= INT_LITERAL && LA59_0 <= CHAR_LITERAL)) )
             	    	    {
             	    	        alt59 = 2;
             	    	    }
-            	    	    else if ( (LA59_0 >= 61 && LA59_0 <= 62) )
+            	    	    else if ( (LA59_0 >= TOK_KW_CASE && LA59_0 <= TOK_KW_DEFAULT) )
             	    	    {
             	    	        int LA59_4 = input.LA(2);
 
@@ -495,7 +495,7 @@ namespace Yaccai
             	    	// The optional value is parsed only when the next token can start an
             	    	// expression. Otherwise the return has no value and the semicolon must
             	    	// follow.
-            	    	if ( ((LA60_0 >= 4 && LA60_0 <= LPAREN) || (LA60_0 >= TOK_KW_CREATE && LA60_0 <= TOK_KW_AT) || LA60_0 == TOK_KW_BELIEF || (LA60_0 >= TOK_MINUS && LA60_0 <= TOK_BITWISE_NOT) || (LA60_0 >= INT_LITERAL && LA60_0 <= CHAR_LITERAL)) )
+            	    	if ( ((LA60_0 >= TOK_KW_NEW && LA60_0 <= LPAREN) || (LA60_0 >= TOK_KW_CREATE && LA60_0 <= TOK_KW_AT) || LA60_0 == TOK_KW_BELIEF || (LA60_0 >= TOK_MINUS && LA60_0 <= TOK_BITWISE_NOT) || (LA60_0 >= INT_LITERAL && LA60_0 <= CHAR_LITERAL)) )
             	    	{
             	    	    alt60 = 1;
             	    	}
@@ -567,7 +567,7 @@ namespace Yaccai
                 	    // The loop continues while the lookahead can start a statement. This set
                 	    // is wider than the one used for switch bodies and includes case and
                 	    // default keywords.
-                	    if ( ((LA61_0 >= 4 && LA61_0 <= LPAREN) || LA61_0 == LBRACE || (LA61_0 >= TOK_KW_CREATE && LA61_0 <= TOK_KW_AT) || LA61_0 == 19 || LA61_0 == 25 || (LA61_0 >= TOK_MINUS && LA61_0 <= TOK_BITWISE_NOT) || (LA61_0 >= TOK_SEMICOLON && LA61_0 <= TOK_KW_IF) || (LA61_0 >= TOK_KW_CASE && LA61_0 <= TOK_KW_DEFAULT) || (LA61_0 >= TOK_KW_SWITCH && LA61_0 <= TOK_KW_FOREACH) || (LA61_0 >= TOK_KW_CONTINUE && LA61_0 <= TOK_KW_AND) || (LA61_0 >= INT_LITERAL && LA61_0 <= CHAR_LITERAL)) )
+                	    if ( ((LA61_0 >= TOK_KW_NEW && LA61_0 <= LPAREN) || LA61_0 == LBRACE || (LA61_0 >= TOK_KW_CREATE && LA61_0 <= TOK_KW_AT) || LA61_0 == TOK_KW_BELIEF || LA61_0 == TOK_KW_MATCH || (LA61_0 >= TOK_MINUS && LA61_0 <= TOK_BITWISE_NOT) || (LA61_0 >= TOK_SEMICOLON && LA61_0 <= TOK_KW_IF) || (LA61_0 >= TOK_KW_CASE && LA61_0 <= TOK_KW_DEFAULT) || (LA61_0 >= TOK_KW_SWITCH && LA61_0 <= TOK_KW_FOREACH) || (LA61_0 >= TOK_KW_CONTINUE && LA61_0 <= TOK_KW_AND) || (LA61_0 >= INT_LITERAL && LA61_0 <= CHAR_LITERAL)) )
                 	    {
                 	        alt61 = 1;
                 	    }
@@ -945,7 +945,7 @@ namespace Yaccai
 
             	    	    // The body uses the same statement-start set as stmt_block and is read
             	    	    // until the closing brace. An empty body yields an empty list.
-            	    	    if ( ((LA67_0 >= 4 && LA67_0 <= LPAREN) || LA67_0 == LBRACE || (LA67_0 >= TOK_KW_CREATE && LA67_0 <= TOK_KW_AT) || LA67_0 == 19 || LA67_0 == 25 || (LA67_0 >= TOK_MINUS && LA67_0 <= TOK_BITWISE_NOT) || (LA67_0 >= TOK_SEMICOLON && LA67_0 <= TOK_KW_IF) || (LA67_0 >= TOK_KW_CASE && LA67_0 <= TOK_KW_DEFAULT) || (LA67_0 >= TOK_KW_SWITCH && LA67_0 <= TOK_KW_FOREACH) || (LA67_0 >= TOK_KW_CONTINUE && LA67_0 <= TOK_KW_AND) || (LA67_0 >= INT_LITERAL && LA67_0 <= CHAR_LITERAL)) )
+            	    	    if ( ((LA67_0 >= TOK_KW_NEW && LA67_0 <= LPAREN) || LA67_0 == LBRACE || (LA67_0 >= TOK_KW_CREATE && LA67_0 <= TOK_KW_AT) || LA67_0 == TOK_KW_BELIEF || LA67_0 == TOK_KW_MATCH || (LA67_0 >= TOK_MINUS && LA67_0 <= TOK_BITWISE_NOT) || (LA67_0 >= TOK_SEMICOLON && LA67_0 <= TOK_KW_IF) || (LA67_0 >= TOK_KW_CASE && LA67_0 <= TOK_KW_DEFAULT) || (LA67_0 >= TOK_KW_SWITCH && LA67_0 <= TOK_KW_FOREACH) || (LA67_0 >= TOK_KW_CONTINUE && LA67_0 <= TOK_KW_AND) || (LA67_0 >= INT_LITERAL && LA67_0 <= CHAR_LITERAL)) )
             	    	    {
             	    	        alt67 = 1;
             	    	    }

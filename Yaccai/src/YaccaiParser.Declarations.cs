@@ -841,7 +841,7 @@ using Hashtable 	= System.Collections.Hashtable;
             	    // including RBRACE, ends the body loop. The bare numbers are token types with
             	    // no named constant here, and they must stay in step with the token table if
             	    // it changes.
-            	    if ( (LA41_0 >= 4 && LA41_0 <= 6) || LA41_0 == LBRACE || (LA41_0 >= TOK_KW_CREATE && LA41_0 <= TOK_KW_AT) || LA41_0 == 19 || LA41_0 == 25 || (LA41_0 >= TOK_MINUS && LA41_0 <= TOK_BITWISE_NOT) || (LA41_0 >= TOK_SEMICOLON && LA41_0 <= TOK_KW_IF) || (LA41_0 >= TOK_KW_CASE && LA41_0 <= TOK_KW_DEFAULT) || (LA41_0 >= TOK_KW_SWITCH && LA41_0 <= TOK_KW_FOREACH) || (LA41_0 >= TOK_KW_CONTINUE && LA41_0 <= TOK_KW_AND) || (LA41_0 >= INT_LITERAL && LA41_0 <= CHAR_LITERAL) )
+            	    if ( (LA41_0 >= TOK_KW_NEW && LA41_0 <= LPAREN) || LA41_0 == LBRACE || (LA41_0 >= TOK_KW_CREATE && LA41_0 <= TOK_KW_AT) || LA41_0 == TOK_KW_BELIEF || LA41_0 == TOK_KW_MATCH || (LA41_0 >= TOK_MINUS && LA41_0 <= TOK_BITWISE_NOT) || (LA41_0 >= TOK_SEMICOLON && LA41_0 <= TOK_KW_IF) || (LA41_0 >= TOK_KW_CASE && LA41_0 <= TOK_KW_DEFAULT) || (LA41_0 >= TOK_KW_SWITCH && LA41_0 <= TOK_KW_FOREACH) || (LA41_0 >= TOK_KW_CONTINUE && LA41_0 <= TOK_KW_AND) || (LA41_0 >= INT_LITERAL && LA41_0 <= CHAR_LITERAL) )
             	    {
             	        alt41 = 1;
             	    }

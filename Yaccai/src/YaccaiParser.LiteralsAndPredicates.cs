@@ -902,9 +902,9 @@ internal partial class YaccaiParser : Parser
 
 	        	        }
 	        	        break;
-	        	    // Token types 5 and 6 also start a primary here and go through the same nested
+	        	    // IDENTIFIER and LPAREN also start a primary here and go through the same nested
 	        	    // check.
-	        	    case 5:
+	        	    case IDENTIFIER:
 	        	    	{
 	        	        int LA50_33 = input.LA(2);
 
@@ -916,7 +916,7 @@ internal partial class YaccaiParser : Parser
 
 	        	        }
 	        	        break;
-	        	    case 6:
+	        	    case LPAREN:
 	        	    	{
 	        	        int LA50_34 = input.LA(2);
 

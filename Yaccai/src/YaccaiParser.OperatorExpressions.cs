@@ -40,12 +40,12 @@ namespace Yaccai
 				int alt32 = 9;
 				switch (input.LA(1))
 				{
-				case 5:
-				case 6:
-				case 88:
-				case 89:
-				case 90:
-				case 91:
+				case IDENTIFIER:
+				case LPAREN:
+				case INT_LITERAL:
+				case DOUBLE_LITERAL:
+				case STRING_LITERAL:
+				case CHAR_LITERAL:
 					alt32 = 1;
 					break;
 				case TOK_MINUS:
@@ -60,16 +60,16 @@ namespace Yaccai
 				case TOK_BITWISE_NOT:
 					alt32 = 5;
 					break;
-				case 4:
+				case TOK_KW_NEW:
 					alt32 = 6;
 					break;
-				case 19:
+				case TOK_KW_BELIEF:
 					alt32 = 7;
 					break;
-				case 12:
+				case TOK_KW_CREATE:
 					alt32 = 8;
 					break;
-				case 13:
+				case TOK_KW_AT:
 					alt32 = 9;
 					break;
 				default:

@@ -110,7 +110,7 @@ internal partial class YaccaiParser : Parser {
 
             	}
             	break;
-            case 5:
+            case IDENTIFIER:
             	{
             	int LA62_5 = input.LA(2);
             	
@@ -143,13 +143,13 @@ internal partial class YaccaiParser : Parser {
             // These tokens can begin an or_test but never a primary that is followed by an
             // assignment operator, so they go straight to the plain-expression branch with no
             // speculative parse.
-            case 4:
+            case TOK_KW_NEW:
             case TOK_KW_CREATE:
             case TOK_KW_AT:
             case TOK_KW_BELIEF:
             case TOK_MINUS:
-            case 30:
-            case 31:
+            case TOK_PLUS:
+            case TOK_OP_NOT:
             case TOK_BITWISE_NOT:
             	{
             	alt62 = 2;
@@ -226,7 +226,7 @@ internal partial class YaccaiParser : Parser {
                     				}
                     				
                     			}
-                    			else if ( (LA61_0 == 5) )
+                    			else if ( (LA61_0 == IDENTIFIER) )
                     			{
                     				int LA61_5 = input.LA(2);
                     				
@@ -599,15 +599,15 @@ internal partial class YaccaiParser : Parser {
             	{
             	// This set must stay in line with the tokens expression_stmt accepts. A token
             	// listed here but rejected there fails inside expression_stmt instead of here.
-            	case 4:
-            	case 5:
+            	case TOK_KW_NEW:
+            	case IDENTIFIER:
             	case LPAREN:
             	case TOK_KW_CREATE:
             	case TOK_KW_AT:
             	case TOK_KW_BELIEF:
             	case TOK_MINUS:
-            	case 30:
-            	case 31:
+            	case TOK_PLUS:
+            	case TOK_OP_NOT:
             	case TOK_BITWISE_NOT:
             	case TOK_SEMICOLON:
             	case INT_LITERAL:
@@ -689,7 +689,7 @@ internal partial class YaccaiParser : Parser {
             		alt63 = 15;
             		}
             		break;
-            	case 25:
+            	case TOK_KW_MATCH:
             		{
             		alt63 = 16;
             		}
@@ -897,7 +897,7 @@ internal partial class YaccaiParser : Parser {
             {
             	alt64 = 1;
             }
-            else if ( ((LA64_0 >= 4 && LA64_0 <= 6) || (LA64_0 >= TOK_KW_CREATE && LA64_0 <= TOK_KW_AT) || LA64_0 == TOK_KW_BELIEF || (LA64_0 >= TOK_MINUS && LA64_0 <= TOK_BITWISE_NOT) || (LA64_0 >= INT_LITERAL && LA64_0 <= CHAR_LITERAL)) )
+            else if ( ((LA64_0 >= TOK_KW_NEW && LA64_0 <= LPAREN) || (LA64_0 >= TOK_KW_CREATE && LA64_0 <= TOK_KW_AT) || LA64_0 == TOK_KW_BELIEF || (LA64_0 >= TOK_MINUS && LA64_0 <= TOK_BITWISE_NOT) || (LA64_0 >= INT_LITERAL && LA64_0 <= CHAR_LITERAL)) )
             {
             	alt64 = 2;
             }
