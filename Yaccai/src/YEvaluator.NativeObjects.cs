@@ -335,7 +335,7 @@ namespace Yaccai
       env.Bind("Object", NativeObjects.YObjectClass());
       env.Bind("Array", NativeObjects.YArrayClass());
       env.Bind("String", NativeObjects.YStringClass());
-      env.Bind("Environment", NativeObjects.YEnviromentClass());
+      env.Bind("Environment", NativeObjects.YEnvironmentClass());
 
       env.Bind("Communicator",NativeObjects.YCommunicatorClass());
       env.Bind("YMessage",NativeObjects.YMsgClass());
@@ -354,7 +354,6 @@ namespace Yaccai
 
     private void SocketConnect(Socket sk, string strHost, int nPort)
     {
-      sk.GetType();
       IPHostEntry hostEntry = Dns.GetHostEntry(strHost);
       IPAddress[] ipAdd = hostEntry.AddressList;
       if (ipAdd.Length <= 0)

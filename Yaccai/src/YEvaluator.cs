@@ -2918,13 +2918,13 @@ namespace Yaccai
       InvokeYaccaiMethod(enumVal, "Reset", new ArrayList(), env, foreachStmt.m_expr.Pos);
       YaccaiVal returnVal = InvokeYaccaiMethod(enumVal, "MoveNext", new ArrayList(), env, foreachStmt.m_expr.Pos);
 
-      YEnv banner = new YEnv(env);
-      banner.Bind(foreachStmt.m_strIdentifier, new YaccaiVal(YaccaiType.NULL, null));
+      YEnv loopEnv = new YEnv(env);
+      loopEnv.Bind(foreachStmt.m_strIdentifier, new YaccaiVal(YaccaiType.NULL, null));
       while (!returnVal.IsFalseVal())
       {
         YaccaiVal valCurrent = InvokeYaccaiMethod(enumVal, "Current", new System.Collections.ArrayList(), env, foreachStmt.m_expr.Pos);
-        banner.Set(foreachStmt.m_strIdentifier, valCurrent);
-        YaccaiVal valStmt = EvalStmt(foreachStmt.m_stmt, banner);
+        loopEnv.Set(foreachStmt.m_strIdentifier, valCurrent);
+        YaccaiVal valStmt = EvalStmt(foreachStmt.m_stmt, loopEnv);
         switch (valStmt.m_type)
         {
           case (YaccaiType.RETURN):
@@ -3121,13 +3121,13 @@ namespace Yaccai
             if (eExpr.m_expr.Type == ExprType.StopEvalExpr)
             {
               bNonGroup = false;
-              Expr NestExpr = (Expr)eExpr.m_expr.Contents;
-              if (NestExpr == null || NestExpr.Type != ExprType.Var)
+              Expr nestExpr = (Expr)eExpr.m_expr.Contents;
+              if (nestExpr == null || nestExpr.Type != ExprType.Var)
               {
                 RuntimeError(eExpr.m_expr.Pos,
                   "Invalid expression for 'match'");
               }
-              string strNestVarName = (string)((Expr)(eExpr.m_expr.Contents)).Contents;
+              string strNestVarName = (string)nestExpr.Contents;
               valRegex = matchEnv.Lookup(strNestVarName);
               if (valRegex.m_type == YaccaiType.NOT_FOUND)
               {

@@ -34,9 +34,6 @@ namespace Yaccai
         BITWISE_OR_EQ,
         BITWISE_AND_EQ,
         BITWISE_XOR_EQ,
-        /// <summary>
-        /// Must stay the final member.
-        /// </summary>
         EQ //keep me last
     } ;
     enum OperatorFixKind
@@ -61,9 +58,6 @@ namespace Yaccai
         BeliefExpr,
         Create,
         RegexExpr,
-        /// <summary>
-        /// Ends evaluation early inside hierarchies.
-        /// </summary>
         StopEvalExpr, //used to stop evaluation - used in heirarchies
         Expression
     } ;
@@ -86,9 +80,6 @@ namespace Yaccai
         ForEach,
         LabelDeclaration,
         Nop,
-        /// <summary>
-        /// Stands in for begin/end blocks.
-        /// </summary>
         Block, //used to simulate begin/end blocks in other languages
         PlanPar,
         PlanAnd,
@@ -108,10 +99,6 @@ namespace Yaccai
         DOUBLE,
         CHAR,
         STRING,
-        /// <summary>
-        /// Entries marked "used" are those the file's comments flag as in use; unmarked ones carry
-        /// no such note.
-        /// </summary>
         CONTINUE, //used
         BREAK, //used
         NOT_FOUND,

@@ -10,9 +10,9 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
     public ExprBelief belief_remove_expr() {
         ExprBelief value = null;
 
-        YaccaiClassSignature c = (YaccaiClassSignature)null;
-        BeliefProjection bpe = (BeliefProjection)null;
-        Expr in_exp = (Expr)null;
+        YaccaiClassSignature c = null;
+        BeliefProjection bpe = null;
+        Expr in_exp = null;
 
 
         YaccaiClassSignature cls = c; BeliefProjection bp = null; Expr where = null;
@@ -102,9 +102,9 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
     public ExprBelief belief_query_expr() {
         ExprBelief value = null;
 
-        YaccaiClassSignature c = (YaccaiClassSignature)null;
-        BeliefProjection bpe = (BeliefProjection)null;
-        Expr in_exp = (Expr)null;
+        YaccaiClassSignature c = null;
+        BeliefProjection bpe = null;
+        Expr in_exp = null;
 
 
         YaccaiClassSignature cls = c; BeliefProjection bp = null; Expr where = null;
@@ -187,8 +187,8 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
     public Expr belief_expr() {
         Expr value = null;
 
-        IToken tokq = null;
-        IToken tokq1 = null;
+        IToken beliefTok = null;
+        IToken joinTok = null;
         ExprBelief eee = null;
 
         ExprBelief eee1 = null;
@@ -197,8 +197,8 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
 
         Expr right = null;
 
-        BeliefProjection bpe1 = (BeliefProjection)null;
-        Expr in_exp = (Expr)null;
+        BeliefProjection bpe1 = null;
+        Expr in_exp = null;
         Expr expression2 = null;
 
 
@@ -206,7 +206,7 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
 
         try {
             {
-            	tokq = input.LT(1);
+            	beliefTok = input.LT(1);
             	Match(input,TOK_KW_BELIEF,FOLLOW_TOK_KW_BELIEF_in_belief_expr915); if (failed) return value;
             	int alt29 = 3;
             	switch ( input.LA(1) ) {
@@ -290,7 +290,7 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
             	if ( backtracking == 0 ) {
             	   // The belief node carries the position of the BELIEF keyword, not of QUERY,
             	   // REMOVE or the add keyword.
-            	   value = new Expr(bop, MakeSrcPos(tokq)); 
+            	   value = new Expr(bop, MakeSrcPos(beliefTok)); 
             	}
             	do {
             	    int alt33 = 2;
@@ -313,7 +313,7 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
 
             	    if (alt33 != 1) break;
 
-            	    tokq1 = input.LT(1);
+            	    joinTok = input.LT(1);
             	    Match(input,TOK_KW_JOIN,FOLLOW_TOK_KW_JOIN_in_belief_expr989); if (failed) return value;
             	    PushFollow(FOLLOW_belief_expr_in_belief_expr997);
             	    right = belief_expr();
@@ -375,7 +375,7 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
             	       // Each JOIN wraps the tree built so far as the left operand, so "belief
             	       // query A join B on x join C on y" nests as Join(Join(A, B), C) at this
             	       // level, with positions taken from the JOIN token.
-            	       value = new Expr(new ExprBelief(value, right, expression2, bp, where), MakeSrcPos(tokq1)); 
+            	       value = new Expr(new ExprBelief(value, right, expression2, bp, where), MakeSrcPos(joinTok)); 
             	    }
 
             	} while (true);
@@ -398,7 +398,6 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
     public Expr atom() {
         Expr value = null;
 
-        IToken tok = null;
         IToken pt = null;
         Expr lt = null;
 
@@ -745,11 +744,11 @@ internal partial class YaccaiParser : Antlr.Runtime.Parser {
         Stmt value = null;
 
         IToken tok = null;
-        Expr in_exp = (Expr)null;
-        LinkedList<Expr> res11 = (LinkedList<Expr>)null;
-        Stmt s11 = (Stmt)null;
-        LinkedList<Expr> res = (LinkedList<Expr>)null;
-        Stmt s = (Stmt)null;
+        Expr in_exp = null;
+        LinkedList<Expr> res11 = null;
+        Stmt s11 = null;
+        LinkedList<Expr> res = null;
+        Stmt s = null;
 
 
         // Cases are kept in source order, since AddLast is used throughout; the first case is

@@ -218,8 +218,8 @@ namespace Yaccai
             Expr expression6 = null;
 
 
-            Stmt foobody = null;
-            Expr bar = null;
+            Stmt loopBody = null;
+            Expr loopCondition = null;
             SrcPos pos = null;
 
             try 
@@ -241,7 +241,7 @@ namespace Yaccai
                 	if (failed) return result;
                 	if ( backtracking == 0 ) 
                 	{
-                	 foobody = body; 
+                	 loopBody = body; 
                 	}
                 	Match(input,TOK_KW_WHILE,FOLLOW_TOK_KW_WHILE_in_do_while_stmt2832); if (failed) return result;
                 	Match(input,LPAREN,FOLLOW_LPAREN_in_do_while_stmt2834); if (failed) return result;
@@ -251,14 +251,14 @@ namespace Yaccai
                 	if (failed) return result;
                 	if ( backtracking == 0 ) 
                 	{
-                	 bar = expression6; 
+                	 loopCondition = expression6; 
                 	}
                 	Match(input,RPAREN,FOLLOW_RPAREN_in_do_while_stmt2844); if (failed) return result;
                 	// A do-while needs a closing semicolon, unlike while_stmt and for_stmt.
                 	Match(input,TOK_SEMICOLON,FOLLOW_TOK_SEMICOLON_in_do_while_stmt2848); if (failed) return result;
                 	if ( backtracking == 0 ) 
                 	{
-                	 result = new Stmt(new DoWhileStmt(bar, foobody), pos); 
+                	 result = new Stmt(new DoWhileStmt(loopCondition, loopBody), pos); 
                 	}
 
                 }

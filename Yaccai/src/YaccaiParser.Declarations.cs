@@ -711,7 +711,7 @@ using Hashtable 	= System.Collections.Hashtable;
         // The precondition and maintained condition stay null when their clauses are omitted.
         // PlanDeclStmt receives null rather than a placeholder expression.
         Expr pre = null;
-        Expr meta = null;
+        Expr maintain = null;
         LinkedList<Stmt> stmts = new LinkedList<Stmt>();
         stmts.Clear();
         
@@ -800,7 +800,7 @@ using Hashtable 	= System.Collections.Hashtable;
             	int alt40 = 2;
             	int LA40_0 = input.LA(1);
             	
-            	// The maintains expression is stored as meta and passed after pre.
+            	// The maintains expression is passed after pre.
             	if ( (LA40_0 == TOK_KW_MAINTAINS) )
             	{
             	    alt40 = 1;
@@ -820,7 +820,7 @@ using Hashtable 	= System.Collections.Hashtable;
             	        			return stmt;
             	        		if ( backtracking == 0 ) 
             	        		{
-            	        			meta = ex2;
+            	        			maintain = ex2;
             	        		}
             	        		Match(input,RPAREN,FOLLOW_RPAREN_in_plan_decl_stmt3780); if (failed) return stmt;
             	        	}
@@ -875,7 +875,7 @@ using Hashtable 	= System.Collections.Hashtable;
             	{
             		// Unlike class declarations, p is passed directly here. It is only non-null if
             		// parameter_list returned a list.
-            		stmt =  new Stmt(new PlanDeclStmt(id.Text, p, pre, meta, stmts, access_type_of_this_plan.m_accessType), MakeSrcPos( TOK_KW_PLAN13 ));
+            		stmt =  new Stmt(new PlanDeclStmt(id.Text, p, pre, maintain, stmts, access_type_of_this_plan.m_accessType), MakeSrcPos( TOK_KW_PLAN13 ));
             	}
             }
         }

@@ -232,8 +232,8 @@ namespace Yaccai
       "'?'"
     };
     /// <summary>
-    /// Holds a file name for this parser instance. Nothing in this part of the class reads or
-    /// writes it.
+    /// The name of the file being parsed, set through StrInputFileName and put into every SrcPos
+    /// the parser makes.
     /// </summary>
     private string m_strFileName;
     /// <summary>

@@ -704,7 +704,7 @@ namespace Yaccai
             return m_yArrayClass;
         }
 
-        public static YaccaiVal YEnviromentClass()
+        public static YaccaiVal YEnvironmentClass()
         {
             if (m_yEnvironmentClass != null)
             {
