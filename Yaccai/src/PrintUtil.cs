@@ -338,11 +338,11 @@ namespace Yaccai
             MatchStmt mStmt = (MatchStmt) st.Contents;
             // Counts the printed arms so that only the second and later arms get the "| "
             // separator.
-            int topicCtr = 0;
+            int nArmCount = 0;
             strRet += (strTabs + "match " + mStmt.m_subjectExpr + " with{\n");
             foreach (YaccaiMatchPair x in mStmt.m_targetList) {
               strRet += (strTabs );
-              if (topicCtr > 0) {
+              if (nArmCount > 0) {
                 strRet += ("| ");
               }
               // An arm with no expressions still prints " -> " followed by its statement.
@@ -351,7 +351,7 @@ namespace Yaccai
               }
               strRet += (" -> \n");
               strRet += (PrintUtil.PrettyPrint (x.m_stmt, nTabLevel+ 1));
-              topicCtr ++;
+              nArmCount ++;
             }
             strRet += (strTabs + "}\n");
           }

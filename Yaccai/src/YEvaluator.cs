@@ -1645,7 +1645,7 @@ namespace Yaccai
         RuntimeError(p, "Operator >= requires 2 arguments (provided: " + argVals.Count + ")");
       }
       YaccaiVal tmpVal1, tmpVal2;
-      int nGt = 0;
+      int nGtEq = 0;
       ArrayList arrArgs = new ArrayList();
       arrArgs.Clear();
 
@@ -1659,13 +1659,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (n1 >= n2)
-              nGt = 1;
+              nGtEq = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (n1 >= dbl2)
-              nGt = 1;
+              nGtEq = 1;
           }
           else
           {
@@ -1678,13 +1678,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (dbl1 >= n2)
-              nGt = 1;
+              nGtEq = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (dbl1 >= dbl2)
-              nGt = 1;
+              nGtEq = 1;
           }
           else
           {
@@ -1700,7 +1700,7 @@ namespace Yaccai
           char ch2 = (char)tmpVal2.m_contents;
 
           if (ch1 >= ch2)
-            nGt = 1;
+            nGtEq = 1;
           break;
 
         case (YaccaiType.OBJECT):
@@ -1708,15 +1708,15 @@ namespace Yaccai
           YaccaiVal r1 = InvokeYaccaiMethod(tmpVal1, "operatorGt", arrArgs, env, p);
           YaccaiVal r2 = InvokeYaccaiMethod(tmpVal1, "operatorEqEq", arrArgs, env, p);
           if (r1.IsFalseVal() && r2.IsFalseVal())
-            nGt = 0;
+            nGtEq = 0;
           else
-            nGt = 1;
+            nGtEq = 1;
           break;
         default:
           RuntimeError(p, "Operator >= not supported for this type");
           break;
       }
-      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT, nGt);
+      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT, nGtEq);
       return retVal;
     }
     private YaccaiVal EvalOperatorLt(ArrayList argVals, YEnv env, SrcPos p)
@@ -1726,7 +1726,7 @@ namespace Yaccai
         RuntimeError(p, "Operator < requires 2 arguments (provided: " + argVals.Count + ")");
       }
       YaccaiVal tmpVal1, tmpVal2;
-      int nGt = 0;
+      int nLt = 0;
       ArrayList arrArgs = new ArrayList();
       arrArgs.Clear();
 
@@ -1740,13 +1740,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (n1 < n2)
-              nGt = 1;
+              nLt = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (n1 < dbl2)
-              nGt = 1;
+              nLt = 1;
           }
           else
           {
@@ -1759,13 +1759,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (dbl1 < n2)
-              nGt = 1;
+              nLt = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (dbl1 < dbl2)
-              nGt = 1;
+              nLt = 1;
           }
           else
           {
@@ -1781,7 +1781,7 @@ namespace Yaccai
           char ch2 = (char)tmpVal2.m_contents;
 
           if (ch1 < ch2)
-            nGt = 1;
+            nLt = 1;
           break;
 
         case (YaccaiType.OBJECT):
@@ -1791,7 +1791,7 @@ namespace Yaccai
           RuntimeError(p, "Operator < not supported for this type");
           break;
       }
-      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT,nGt);
+      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT,nLt);
       return retVal;
     }
     private YaccaiVal EvalOperatorLtEq(ArrayList argVals, YEnv env, SrcPos p)
@@ -1801,7 +1801,7 @@ namespace Yaccai
         RuntimeError(p, "Operator <= requires 2 arguments (provided: " + argVals.Count + ")");
       }
       YaccaiVal tmpVal1, tmpVal2;
-      int nGt = 0;
+      int nLtEq = 0;
       ArrayList arrArgs = new ArrayList();
       arrArgs.Clear();
 
@@ -1815,13 +1815,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (n1 <= n2)
-              nGt = 1;
+              nLtEq = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (n1 <= dbl2)
-              nGt = 1;
+              nLtEq = 1;
           }
           else
           {
@@ -1834,13 +1834,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (dbl1 <= n2)
-              nGt = 1;
+              nLtEq = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (dbl1 <= dbl2)
-              nGt = 1;
+              nLtEq = 1;
           }
           else
           {
@@ -1856,7 +1856,7 @@ namespace Yaccai
           char ch2 = (char)tmpVal2.m_contents;
 
           if (ch1 <= ch2)
-            nGt = 1;
+            nLtEq = 1;
           break;
 
         case (YaccaiType.OBJECT):
@@ -1864,15 +1864,15 @@ namespace Yaccai
           YaccaiVal r1 = InvokeYaccaiMethod(tmpVal1, "operatorLt", arrArgs, env, p);
           YaccaiVal r2 = InvokeYaccaiMethod(tmpVal1, "operatorEqEq", arrArgs, env, p);
           if (r1.IsFalseVal() && r2.IsFalseVal())
-            nGt = 0;
+            nLtEq = 0;
           else
-            nGt = 1;
+            nLtEq = 1;
           break;
         default:
           RuntimeError(p, "Operator <= not supported for this type");
           break;
       }
-      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT, nGt);
+      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT, nLtEq);
       return retVal;
     }
     private YaccaiVal EvalOperatorEqEq(ArrayList argVals, YEnv env, SrcPos p)
@@ -1882,7 +1882,7 @@ namespace Yaccai
         RuntimeError(p, "Operator == requires 2 arguments (provided: " + argVals.Count + ")");
       }
       YaccaiVal tmpVal1, tmpVal2;
-      int nGt = 0;
+      int nEqEq = 0;
       ArrayList arrArgs = new ArrayList();
       arrArgs.Clear();
 
@@ -1896,13 +1896,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (n1 == n2)
-              nGt = 1;
+              nEqEq = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (n1 == dbl2)
-              nGt = 1;
+              nEqEq = 1;
           }
           else
           {
@@ -1915,13 +1915,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (dbl1 == n2)
-              nGt = 1;
+              nEqEq = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (dbl1 == dbl2)
-              nGt = 1;
+              nEqEq = 1;
           }
           else
           {
@@ -1937,18 +1937,18 @@ namespace Yaccai
           char ch2 = (char)tmpVal2.m_contents;
 
           if (ch1 == ch2)
-            nGt = 1;
+            nEqEq = 1;
           break;
 
         case (YaccaiType.NULL):
           if (tmpVal2.m_type == YaccaiType.NULL)
-            nGt = 1;
+            nEqEq = 1;
           break;
 
         case (YaccaiType.OBJECT):
           if (tmpVal2.m_type == YaccaiType.NULL)
           {
-            nGt = 0;
+            nEqEq = 0;
             break;
           }
           if (tmpVal1.GetClass().GetMemberEx("operatorEqEq", env) != null)
@@ -1959,14 +1959,14 @@ namespace Yaccai
           else
           {
             if (tmpVal1.m_contents == tmpVal2.m_contents)
-              nGt = 1;
+              nEqEq = 1;
             break;
           }
         default:
           RuntimeError(p, "Operator == not supported for this type");
           break;
       }
-      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT, nGt);
+      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT, nEqEq);
       return retVal;
     }
     private YaccaiVal EvalOperatorDiff(ArrayList argVals, YEnv env, SrcPos p)
@@ -1976,7 +1976,7 @@ namespace Yaccai
         RuntimeError(p, "Operator != requires 2 arguments (provided: " + argVals.Count + ")");
       }
       YaccaiVal tmpVal1, tmpVal2;
-      int nGt = 0;
+      int nDiff = 0;
       ArrayList arrArgs = new ArrayList();
       arrArgs.Clear();
   
@@ -1990,13 +1990,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (n1 != n2)
-              nGt = 1;
+              nDiff = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (n1 != dbl2)
-              nGt = 1;
+              nDiff = 1;
           }
           else
           {
@@ -2009,13 +2009,13 @@ namespace Yaccai
           {
             int n2 = (int)tmpVal2.m_contents;
             if (dbl1 != n2)
-              nGt = 1;
+              nDiff = 1;
           }
           else if (tmpVal2.m_type == YaccaiType.DOUBLE)
           {
             double dbl2 = (double)tmpVal2.m_contents;
             if (dbl1 != dbl2)
-              nGt = 1;
+              nDiff = 1;
           }
           else
           {
@@ -2031,16 +2031,16 @@ namespace Yaccai
           char ch2 = (char)tmpVal2.m_contents;
 
           if (ch1 != ch2)
-            nGt = 1;
+            nDiff = 1;
           break;
         case (YaccaiType.NULL):
           if (tmpVal2.m_type != YaccaiType.NULL)
-            nGt = 1;
+            nDiff = 1;
           break;
         case (YaccaiType.OBJECT):
           if (tmpVal2.m_type == YaccaiType.NULL)
           {
-            nGt = 0;
+            nDiff = 0;
             break;
           }
           arrArgs.Add(tmpVal2);
@@ -2049,7 +2049,7 @@ namespace Yaccai
           RuntimeError(p, "Operator != not supported for this type");
           break;
       }
-      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT, nGt);
+      YaccaiVal retVal = new YaccaiVal(YaccaiType.INT, nDiff);
       return retVal;
     }
     private YaccaiVal EvalOperatorPlus(ArrayList argVals, YEnv env, SrcPos p)
