@@ -913,8 +913,8 @@ namespace Yaccai
 
             for (i = 0; i < m_memberList.Count; i++)
             {
-                string s = (string)m_memberList[i];
-                string st = (string)other.m_memberList[i];
+                string s = m_memberList[i];
+                string st = other.m_memberList[i];
 
                 if (!s.Equals(st))
                 {
@@ -987,8 +987,8 @@ namespace Yaccai
 
             for (i = 0; i < m_memberList.Count; i++)
             {
-                string s = (string)m_memberList[i];
-                string st = (string)other.m_memberList[i];
+                string s = m_memberList[i];
+                string st = other.m_memberList[i];
 
                 if (!s.Equals(st))
                 {

@@ -869,7 +869,7 @@ namespace Yaccai
       }
       YObject obj = new YObject(yClass, hval, parentsArr);
       string strConstructor = yClass.m_strName + " " + paramList.Count.ToString();
-      YaccaiVal yObj = new YaccaiVal(YaccaiType.OBJECT, (object)obj);
+      YaccaiVal yObj = new YaccaiVal(YaccaiType.OBJECT, obj);
 
       if (obj.MemberLookup(strConstructor, env).m_type != YaccaiType.NOT_FOUND)
         InvokeYaccaiMethod(yObj, strConstructor, paramList, env, p);
@@ -1305,7 +1305,7 @@ namespace Yaccai
       }
       else if (yVal.m_type == YaccaiType.IDELEGATE)
       {
-        YDelFunc del = (YDelFunc)(((YaccaiDelegate)yVal.m_contents).m_delegate);
+        YDelFunc del = ((YaccaiDelegate)yVal.m_contents).m_delegate;
         m_callStack.Push(new StackTraceItem(pos, del.ToString()));
         m_stkCheckCondition.Push(false);
         args.Insert(0, obj);
@@ -2445,7 +2445,7 @@ namespace Yaccai
         if(preVal.m_type==YaccaiType.CLASS)
         {
           YClass preCls = (YClass)preVal.m_contents;
-          if (preCls.m_strFileName.Equals(((Stmt)st).Pos.m_strFileName))
+          if (preCls.m_strFileName.Equals(st.Pos.m_strFileName))
           {
             RuntimeError(st.Pos, "Duplicate class declaration: class name = " + s.m_className);
           }
@@ -2817,9 +2817,9 @@ namespace Yaccai
       }
       if (valResult != null)
       {
-        if (valResult.m_type == YaccaiType.CONTINUE && (int)m_stkContinueLevel.Peek() > 0)
+        if (valResult.m_type == YaccaiType.CONTINUE && m_stkContinueLevel.Peek() > 0)
           return valResult;
-        if (valResult.m_type == YaccaiType.BREAK && (int)m_stkBreakLevel.Peek() > 0)
+        if (valResult.m_type == YaccaiType.BREAK && m_stkBreakLevel.Peek() > 0)
           return valResult;
         if (valResult.m_type == YaccaiType.RETURN)
           return valResult;
@@ -2963,7 +2963,7 @@ namespace Yaccai
         return new YaccaiVal(YaccaiType.VOID, null);
       for (i = 0; i < stSwitch.m_stmtList.Count; i++)
       {
-        s = (Stmt)stSwitch.m_stmtList[i];
+        s = stSwitch.m_stmtList[i];
         if (i == 0)
         {
           if (s.Kind != StmtKind.LabelDeclaration)
@@ -2999,7 +2999,7 @@ namespace Yaccai
       int j;
       for (j = i + 1; j < stSwitch.m_stmtList.Count; j++)
       {
-        s = (Stmt)stSwitch.m_stmtList[j];
+        s = stSwitch.m_stmtList[j];
         stmtListExecute.Add(s);
       }
       YaccaiVal valResult = EvalStmtList(stmtListExecute, env);
@@ -3101,7 +3101,7 @@ namespace Yaccai
       int nMaxGrpIndx = 1;
       for (int i = 0; i < stMatch.m_targetList.Count; i++)
       {
-        pair = (YaccaiMatchPair)stMatch.m_targetList[i];
+        pair = stMatch.m_targetList[i];
         LinkedList<Expr> lsExpr = pair.m_exprList;
         strPattern = "^";
         int nRegexNum = 0;
@@ -3111,7 +3111,7 @@ namespace Yaccai
         nMaxGrpIndx = 1;
         for (j = 0; j < lsExpr.Count; j++)
         {
-          Expr eRegex = (Expr)lsExpr[j];
+          Expr eRegex = lsExpr[j];
           ExprRegexExpr eExpr = (ExprRegexExpr)(eRegex.Contents);
           YaccaiVal valRegex = null;
           
@@ -3342,7 +3342,7 @@ namespace Yaccai
       switch (st.Kind)
       {
         case (StmtKind.Break):
-          if ((int)m_stkBreakLevel.Peek() > 0)
+          if (m_stkBreakLevel.Peek() > 0)
             valResult = new YaccaiVal(YaccaiType.BREAK, null, YaccaiAccessType.Public);
           else
           {
@@ -3353,7 +3353,7 @@ namespace Yaccai
           }
           break;
         case (StmtKind.Continue):
-          if ((int)m_stkContinueLevel.Peek() > 0) 
+          if (m_stkContinueLevel.Peek() > 0) 
             valResult = new YaccaiVal(YaccaiType.CONTINUE, null, YaccaiAccessType.Public);
           else
             RuntimeError(st.Pos, "Continue statement not allowed here");

@@ -46,7 +46,7 @@ namespace Yaccai
 		/// </summary>
 		public static YaccaiVal ArrayArray_0(YObject thisVal)
 		{
-			YObject arrayObj = (YObject)thisVal;
+			YObject arrayObj = thisVal;
 			// Add throws if the object already has "2contents" or "Length".
 			arrayObj.m_instanceVars.Add("2contents", new ArrayList());
 			arrayObj.m_instanceVars.Add("Length", new YaccaiVal(YaccaiType.INT, 0));
@@ -58,7 +58,7 @@ namespace Yaccai
 		/// </summary>
 		public static YaccaiVal ArrayArray_1(YObject thisVal, int n)
 		{
-			YObject arrayObj = (YObject)thisVal;
+			YObject arrayObj = thisVal;
 			// The array starts with n null elements.
 			ArrayList arrList = new ArrayList(n);
 			for (int i = 0; i < n; i++)

@@ -121,7 +121,7 @@ namespace Yaccai
             {
                 // The position of the whole allocation is taken from the "new" keyword, not from
                 // the type name.
-                tNewExprToken = (IToken)input.LT( 1 );
+                tNewExprToken = input.LT(1);
                 Match( input, TOK_KW_NEW, FOLLOW_TOK_KW_NEW_in_object_allocation94 );
                 if ( failed )
                     return r_ee;
@@ -158,7 +158,7 @@ namespace Yaccai
                         {
 
 
-                            t = (IToken)input.LT( 1 );
+                            t = input.LT(1);
                             Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_object_allocation113 );
                             if ( failed )
                                 return r_ee;
@@ -259,7 +259,7 @@ namespace Yaccai
                                     {
                                         {
 
-                                            tItemId = (IToken)input.LT( 1 );
+                                            tItemId = input.LT(1);
                                             Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_object_allocation182 );
                                             if ( failed )
                                                 return r_ee;
@@ -305,7 +305,7 @@ namespace Yaccai
                                                             if ( failed )
                                                                 return r_ee;
 
-                                                            tItemsId = (IToken)input.LT( 1 );
+                                                            tItemsId = input.LT(1);
                                                             Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_object_allocation206 );
                                                             if ( failed )
                                                                 return r_ee;
@@ -394,12 +394,12 @@ namespace Yaccai
                 {
                     {
 
-                        tNewExprToken = (IToken)input.LT( 1 );
+                        tNewExprToken = input.LT(1);
                         Match( input, TOK_KW_CREATE, FOLLOW_TOK_KW_CREATE_in_agent_allocation275 );
                         if ( failed )
                             return r_ee;
 
-                        t = (IToken)input.LT( 1 );
+                        t = input.LT(1);
                         Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_agent_allocation283 );
                         if ( failed )
                             return r_ee;
@@ -657,7 +657,7 @@ namespace Yaccai
                         {
                             {
 
-                                opType1 = (IToken)input.LT( 1 );
+                                opType1 = input.LT(1);
                                 Match( input, TOK_MUL, FOLLOW_TOK_MUL_in_regex_expr_list401 );
                                 if ( failed )
                                     return r_value;
@@ -710,7 +710,7 @@ namespace Yaccai
                                     case 1:
                                         {
 
-                                            opType = (IToken)input.LT( 1 );
+                                            opType = input.LT(1);
                                             // The marker set is checked again before Consume, and
                                             // this check is where a token outside the set is
                                             // rejected.
@@ -805,7 +805,7 @@ namespace Yaccai
                                                     case 1:
                                                         {
 
-                                                            opType2 = (IToken)input.LT( 1 );
+                                                            opType2 = input.LT(1);
                                                             if ( input.LA( 1 ) == TOK_PLUS || input.LA( 1 ) == TOK_MUL || input.LA( 1 ) == QUESTION )
                                                             {
                                                                 input.Consume();
@@ -918,7 +918,7 @@ namespace Yaccai
                         {
                             {
 
-                                t = (IToken)input.LT( 1 );
+                                t = input.LT(1);
                                 Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_class_signature533 );
                                 if ( failed )
                                     return r_value;
@@ -979,7 +979,7 @@ namespace Yaccai
                                         {
                                             {
 
-                                                t1 = (IToken)input.LT( 1 );
+                                                t1 = input.LT(1);
                                                 Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_class_signature567 );
                                                 if ( failed )
                                                     return r_value;
@@ -1008,7 +1008,7 @@ namespace Yaccai
                                                                 if ( failed )
                                                                     return r_value;
 
-                                                                t2 = (IToken)input.LT( 1 );
+                                                                t2 = input.LT(1);
                                                                 Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_class_signature586 );
                                                                 if ( failed )
                                                                     return r_value;
@@ -1081,7 +1081,7 @@ namespace Yaccai
             {
                 {
 
-                    t = (IToken)input.LT( 1 );
+                    t = input.LT(1);
                     Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_belief_projection633 );
                     if ( failed )
                         return r_value;
@@ -1159,7 +1159,7 @@ namespace Yaccai
                                     case 2:
                                         {
 
-                                            t1 = (IToken)input.LT( 1 );
+                                            t1 = input.LT(1);
                                             Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_belief_projection662 );
                                             if ( failed )
                                                 return r_value;
@@ -1188,7 +1188,7 @@ namespace Yaccai
                                                             if ( failed )
                                                                 return r_value;
 
-                                                            t2 = (IToken)input.LT( 1 );
+                                                            t2 = input.LT(1);
                                                             Match( input, IDENTIFIER, FOLLOW_IDENTIFIER_in_belief_projection678 );
                                                             if ( failed )
                                                                 return r_value;

@@ -259,7 +259,7 @@ internal partial class YaccaiParser : Parser
 	        	{
 	        		// The token is captured before Match consumes it, because its text and
 	        		// position are needed for the expression.
-	        		tok=(IToken)input.LT(1);
+	        		tok=input.LT(1);
 	        		Match(input,INT_LITERAL,FOLLOW_INT_LITERAL_in_int_literal4122); if (failed) return value;
 	        		if ( backtracking == 0 ) 
 	        		{
@@ -302,7 +302,7 @@ internal partial class YaccaiParser : Parser
 	            	// Yaccai.g:884:2: (tok= DOUBLE_LITERAL )
 	            	// Yaccai.g:885:3: tok= DOUBLE_LITERAL
 	            	{
-	            		tok=(IToken)input.LT(1);
+	            		tok=input.LT(1);
 	            		Match(input,DOUBLE_LITERAL,FOLLOW_DOUBLE_LITERAL_in_double_literal4138); if (failed) return value;
 	            		if ( backtracking == 0 ) 
 	            		{
@@ -343,7 +343,7 @@ internal partial class YaccaiParser : Parser
 	                	// Yaccai.g:889:2: (tok= STRING_LITERAL )
 	                	// Yaccai.g:890:3: tok= STRING_LITERAL
 	                	{
-	                		tok=(IToken)input.LT(1);
+	                		tok=input.LT(1);
 	                		Match(input,STRING_LITERAL,FOLLOW_STRING_LITERAL_in_string_literal4154); if (failed) return value;
 	                		if ( backtracking == 0 ) 
 	                		{
@@ -385,7 +385,7 @@ internal partial class YaccaiParser : Parser
 	                    	// Yaccai.g:899:2: (tok= CHAR_LITERAL )
 	                    	// Yaccai.g:900:3: tok= CHAR_LITERAL
 	                    	{
-	                    		tok=(IToken)input.LT(1);
+	                    		tok=input.LT(1);
 	                    		Match(input,CHAR_LITERAL,FOLLOW_CHAR_LITERAL_in_char_literal4169); if (failed) return value;
 	                    		if ( backtracking == 0 ) 
 	                    		{
