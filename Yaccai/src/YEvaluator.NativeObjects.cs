@@ -276,7 +276,7 @@ namespace Yaccai
       }
     }
 
-    #region String, planned to be renamed as YString
+    #region String
     public YaccaiVal Nt_String_Equals(System.Collections.ArrayList args, YEnv env)
     {
       YaccaiVal thisArg=(YaccaiVal)args[0],
